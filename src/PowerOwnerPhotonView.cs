@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Com.Teltara.MagicaeMundi
+{
+    public class PowerOwnerPhotonView : MonoBehaviour
+    {
+        public PhotonView powerOwnerPhotonView;
+    }
+}
