@@ -6,7 +6,7 @@ namespace Com.Teltara.MagicaeMundi
     /// Serializable so Unity can show and save the array in the Inspector.
     /// </summary>
     [System.Serializable]
-    public class Scenario
+    public class ScenarioMask
     {
 
         public int sceneMaskID;

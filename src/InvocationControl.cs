@@ -4,7 +4,7 @@ using Photon;
 
 namespace Com.Teltara.MagicaeMundi
 {
-    public class InvocationControl : MonoBehaviour
+    public class InvocationControl : Photon.MonoBehaviour
     {
 
         [SerializeField]

@@ -10,6 +10,20 @@ namespace Com.Teltara.MagicaeMundi
         public static MainCanvasManager Instance;
         public GameObject[] UIObjects;
 
+        // Indices into UIObjects.
+        public enum Menus
+        {
+            StartGame = 0,
+            LoadingCanvas = 1,
+            LobbyCanvas = 2,
+            CurrentRoomCanvas = 3,
+            CurrentRoomWithTwoTeamsCanvas = 4,
+            BattleResultsCanvas = 5,
+            MainNotificationCanvas = 6,
+            SpellBookCanvas = 7,
+            SelectCharacter = 8
+        }
+
         [SerializeField] LobbyCanvas _lobbyCanvas;
         [SerializeField] CurrentRoomCanvas _currentRoomCanvas;
 

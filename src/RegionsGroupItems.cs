@@ -9,7 +9,7 @@ namespace Com.Teltara.MagicaeMundi
     /// Builds one dropdown entry per GameSettings region and rebuilds them all when the language
     /// changes.
     /// </summary>
-    public class RegionsGroupItems : MonoBehaviour
+    public class RegionsGroupItems : Photon.MonoBehaviour
     {
         public static RegionsGroupItems Instance;
 

@@ -1,0 +1,19 @@
+// Stands in for ExitGames.Client.Photon.Hashtable from Photon's client library: the property table of
+// rooms and players, where a missing key reads null.
+using System.Collections.Generic;
+
+namespace ExitGames.Client.Photon
+{
+    public class Hashtable : Dictionary<object, object>
+    {
+        public new object this[object key]
+        {
+            get
+            {
+                object value;
+                return TryGetValue(key, out value) ? value : null;
+            }
+            set { base[key] = value; }
+        }
+    }
+}

@@ -1,0 +1,160 @@
+// Stands in for PUN Classic's PhotonView: a networked object's id and owner, and RPCs, which run here
+// at once when their target includes this client (no other client's code runs in this process).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using UnityEngine;
+
+public class PhotonView : UnityEngine.MonoBehaviour
+{
+    static readonly Dictionary<int, PhotonView> views = new Dictionary<int, PhotonView>();
+    const int FirstLocalId = 1000000;
+    static int nextLocalId = FirstLocalId;
+
+    [SerializeField] int viewIdField;
+
+    /// <summary>The owning player's ID; 0: ownerless (the scene's, run by the master client).</summary>
+    public int ownerId;
+
+    [NonSerialized] bool registered;
+
+    public object[] instantiationData { get; internal set; }
+
+    public int viewID
+    {
+        get { return viewIdField; }
+        set
+        {
+            bool wasRegistered = registered;
+            if (wasRegistered)
+            {
+                Unregister();
+            }
+            viewIdField = value;
+            if (wasRegistered)
+            {
+                Register();
+            }
+        }
+    }
+
+    public PhotonPlayer owner { get { return PhotonNetwork.FindPlayer(ownerId); } }
+
+    public bool isMine
+    {
+        get { return ownerId == 0 ? PhotonNetwork.isMasterClient : ownerId == PhotonNetwork.player.ID; }
+    }
+
+    public bool isSceneView { get { return viewID / 1000 == 0; } }
+
+    public void TransferOwnership(int newOwnerId) { ownerId = newOwnerId; }
+
+    public void TransferOwnership(PhotonPlayer newOwner) { ownerId = newOwner == null ? 0 : newOwner.ID; }
+
+    public static PhotonView Find(int viewID)
+    {
+        PhotonView view;
+        return views.TryGetValue(viewID, out view) && view != null ? view : null;
+    }
+
+    internal static void ClearRegistry()
+    {
+        views.Clear();
+        nextLocalId = FirstLocalId;
+    }
+
+    void Awake()
+    {
+        if (viewIdField == 0)
+        {
+            // Not set by the scene nor by PhotonNetwork.Instantiate: an id of this client's own, past
+            // the range of player-owned ids (actor × 1000 + n).
+            do
+            {
+                nextLocalId++;
+            }
+            while (views.ContainsKey(nextLocalId));
+            viewIdField = nextLocalId;
+        }
+        Register();
+    }
+
+    void OnDestroy()
+    {
+        Unregister();
+    }
+
+    void Register()
+    {
+        registered = true;
+        PhotonView holder;
+        if (!views.TryGetValue(viewIdField, out holder) || holder == null)
+        {
+            views[viewIdField] = this;
+        }
+    }
+
+    void Unregister()
+    {
+        registered = false;
+        PhotonView view;
+        if (views.TryGetValue(viewIdField, out view) && ReferenceEquals(view, this))
+        {
+            views.Remove(viewIdField);
+        }
+    }
+
+    public void RPC(string methodName, PhotonTargets target, params object[] parameters)
+    {
+        bool here = target == PhotonTargets.All || target == PhotonTargets.AllBuffered
+            || target == PhotonTargets.AllViaServer || target == PhotonTargets.AllBufferedViaServer
+            || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient);
+        if (here)
+        {
+            Execute(methodName, parameters);
+        }
+    }
+
+    public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
+    {
+        if (targetPlayer != null && targetPlayer.IsLocal)
+        {
+            Execute(methodName, parameters);
+        }
+    }
+
+    /// <summary>Runs every [PunRPC] method of that name and parameter count on this object's scripts.</summary>
+    void Execute(string methodName, object[] parameters)
+    {
+        parameters = parameters ?? new object[0];
+        int calls = 0;
+        foreach (UnityEngine.MonoBehaviour script in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
+        {
+            HashSet<MethodInfo> done = new HashSet<MethodInfo>();
+            for (Type t = script.GetType(); t != null && t != typeof(UnityEngine.MonoBehaviour); t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name == methodName && m.IsDefined(typeof(PunRPC), true)
+                        && m.GetParameters().Length == parameters.Length && done.Add(m.GetBaseDefinition()))
+                    {
+                        calls++;
+                        try
+                        {
+                            m.Invoke(script, parameters);
+                        }
+                        catch (TargetInvocationException e)
+                        {
+                            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                        }
+                    }
+                }
+            }
+        }
+        if (calls == 0)
+        {
+            Debug.LogError("PhotonView " + viewID + " has no [PunRPC] method " + methodName + " taking " + parameters.Length + " arguments.");
+        }
+    }
+}
