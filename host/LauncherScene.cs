@@ -95,7 +95,7 @@ namespace Com.Teltara.MagicaeMundi.Host
             }
             Place(main, "GameVersionText");
 
-            InputField name = Field(online, "PlayerNameInput", "EnterNamePlaceHolder_Text");
+            InputField name = Field(online, "PlayerNameInput", "Text", "EnterNamePlaceHolder_Text");
             name.gameObject.AddComponent<PlayerNameInputField>().mainInputField = name;
             CustomDropdown region = Dropdown(online, "SelectRegion_CustomText", "SelectRegion_Text");
             RegionsGroupItems regionList = B.Add<RegionsGroupItems>(region.gameObject, "RegionList");
@@ -167,9 +167,9 @@ namespace Com.Teltara.MagicaeMundi.Host
             B.Set(roomList, "_roomListingPrefab", RoomRow);
             B.Set(lobbyCanvas, "_roomLayoutGroup", roomList);
             Place(lobby, "CreateRoomText");
-            Field(lobby, "RoomNameInput", "RoomName_Placeholder");
+            Field(lobby, "RoomNameInput", "Text", "RoomName_Placeholder");
             Place(lobby, "MaxNumOfPlayersTitle_Text");
-            Field(lobby, "NumOfPlayersInput", null).textComponent = B.Add<Text>(lobby, "NumOfPlayersInput/numOfPlayers");
+            Field(lobby, "NumOfPlayersInput", "numOfPlayers", null);
             CustomDropdown scene = Dropdown(lobby, "SelectScene_CustomText", "SelectScene_Text");
             ScenarioGroupItems sceneList = B.Add<ScenarioGroupItems>(scene.gameObject, "SceneList");
             sceneList.SelectSceneDropDownReference = scene.gameObject;
@@ -289,10 +289,10 @@ namespace Com.Teltara.MagicaeMundi.Host
         }
 
         /// <summary>An input field with its text child and, if named, its placeholder.</summary>
-        static InputField Field(GameObject parent, string path, string placeholder)
+        static InputField Field(GameObject parent, string path, string text, string placeholder)
         {
             InputField field = B.Add<InputField>(parent, path);
-            field.textComponent = B.Add<Text>(field.gameObject, "Text");
+            field.textComponent = B.Add<Text>(field.gameObject, text);
             if (placeholder != null)
             {
                 B.Child(field.gameObject, placeholder);
@@ -374,7 +374,22 @@ namespace Com.Teltara.MagicaeMundi.Host
         static GameObject PlayerRow { get { return playerRow ?? (playerRow = Row<PlayerListing>("PlayerListing", false)); } }
         static GameObject BotRow { get { return botRow ?? (botRow = Row<BOTPlayerListing>("BOTPlayerListing", false)); } }
         static GameObject ResultRow { get { return resultRow ?? (resultRow = Row<BattleResultsInfoListing>("BattleResultsInfoListing", false)); } }
-        static GameObject BotResultRow { get { return botResultRow ?? (botResultRow = Row<BOTBattleResultsInfoListing>("BOTBattleResultsInfoListing", false)); } }
+
+        // Not wired: its PhotonView field is the bot's, set at run time.
+        static GameObject BotResultRow
+        {
+            get
+            {
+                if (botResultRow == null)
+                {
+                    botResultRow = Engine.NewPrefab("BOTBattleResultsInfoListing");
+                    BOTBattleResultsInfoListing row = botResultRow.AddComponent<BOTBattleResultsInfoListing>();
+                    B.Set(row, "playerNameText", B.Add<Text>(botResultRow, "playerNameText"));
+                    B.Set(row, "playerKillsText", B.Add<Text>(botResultRow, "playerKillsText"));
+                }
+                return botResultRow;
+            }
+        }
 
         /// <summary>A dropdown item: DropdownItem + Button (+ Image), its text in a child.</summary>
         static GameObject Item(string name, bool image)

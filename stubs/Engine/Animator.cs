@@ -1,6 +1,7 @@
 // Stand-in for Unity's Animator, RuntimeAnimatorController, AnimatorOverrideController and AnimatorStateInfo.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -109,14 +110,18 @@ namespace UnityEngine
             set { m_Controller = value; }
         }
 
-        /// <summary>Host: name=value of every parameter, in the order first set (float, int or bool values).</summary>
-        public IEnumerable<KeyValuePair<string, object>> Parameters
+        /// <summary>Host: "name=value" for every parameter, in the order first set (e.g. "Attack=2", "Dead=true").</summary>
+        public IEnumerable<string> Parameters
         {
             get
             {
                 foreach (string n in parameters.names)
                 {
-                    yield return new KeyValuePair<string, object>(n, parameters.values[n]);
+                    object v = parameters.values[n];
+                    string text = v is float f ? f.ToString("0.###", CultureInfo.InvariantCulture)
+                        : v is bool b ? (b ? "true" : "false")
+                        : Convert.ToString(v, CultureInfo.InvariantCulture);
+                    yield return n + "=" + text;
                 }
             }
         }
