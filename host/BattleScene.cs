@@ -6,8 +6,9 @@ namespace Com.Teltara.MagicaeMundi.Host
 {
     public static class BattleScene
     {
-        // Spread 9 to 15 units apart, on the ground (y = 0): three on grass, one on sand, one on water.
-        static readonly Vector3[] Spawns = { new Vector3(0, 0, 0), new Vector3(0, 0, 9), new Vector3(6, 0, -9), new Vector3(14, 0, 4), new Vector3(-14, 0, 4) };
+        // On a ring of radius 2.5 on the grass, so any two differ by 2.9 or 4.8 units: a bot starts within
+        // the range where it runs at its target (between its melee reach of 2 and 6), or on the same spot.
+        static readonly Vector3[] Spawns = { new Vector3(0, 0, 2.5f), new Vector3(2.38f, 0, 0.77f), new Vector3(1.47f, 0, -2.02f), new Vector3(-1.47f, 0, -2.02f), new Vector3(-2.38f, 0, 0.77f) };
 
         public static void Build(Scenario s)
         {

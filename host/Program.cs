@@ -97,6 +97,7 @@ namespace Com.Teltara.MagicaeMundi.Host
                     Engine.Run(words.Length > 2 ? Float(words[2]) : Engine.FrameTime);
                     Input.SetButton(words[1], false);
                     Engine.Step();
+                    Engine.Step();
                     break;
                 case "axis":
                     Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), Float(words[words.Length - 1]));
@@ -134,7 +135,7 @@ namespace Com.Teltara.MagicaeMundi.Host
             switch (words[1])
             {
                 case "room":
-                    string scenario = words.Length > 6 ? words[6] : Assets.Scenarios[0].name;
+                    string scenario = words.Length > 6 ? string.Join(" ", words.Skip(6)) : Assets.Scenarios[0].name;
                     PhotonServer.RemoteCreateRoom("Master", words[2], int.Parse(words[3]), words[4] == "open", words[5] == "solo", scenario);
                     break;
                 case "join":

@@ -71,5 +71,8 @@ namespace UnityEngine.Audio
         {
             return exposed.TryGetValue(name, out value);
         }
+
+        /// <summary>Host: the exposed parameters and their values, for `show`.</summary>
+        public IEnumerable<KeyValuePair<string, float>> Parameters { get { return exposed; } }
     }
 }

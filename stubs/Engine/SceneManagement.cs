@@ -65,7 +65,17 @@ namespace UnityEngine.SceneManagement
             {
                 scenes[index].Value();
             }
-            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+            foreach (Action<Scene, LoadSceneMode> handler in sceneLoaded?.GetInvocationList() ?? new Delegate[0])
+            {
+                try
+                {
+                    handler(active, LoadSceneMode.Single);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.GetType().Name + ": " + e.Message + " (sceneLoaded)");
+                }
+            }
         }
 
         internal static void LoadPending()
