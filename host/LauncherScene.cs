@@ -188,10 +188,11 @@ namespace Com.Teltara.MagicaeMundi.Host
             GameObject room = menus[3];
             PhotonView roomView = room.AddComponent<PhotonView>();
             roomView.viewID = 2;
+            // The layout group first: its OnJoinedRoom writes soloBattle from "sb", which the canvas's reads.
+            PlayerLayoutGroup players = room.AddComponent<PlayerLayoutGroup>();
             CurrentRoomCanvas roomCanvas = room.AddComponent<CurrentRoomCanvas>();
             roomCanvas._photonView = roomView;
             B.Set(manager, "_currentRoomCanvas", roomCanvas);
-            PlayerLayoutGroup players = room.AddComponent<PlayerLayoutGroup>();
             Place(room, "roomNameTitle", "mapTextLabel", "lockIconImage", "PlayersJoinedTitle_Text", "countPlayersText");
             B.Set(players, "_photonView", roomView);
             B.Set(players, "playerLayoutGroupGameObject", B.Child(room, "Players"));
@@ -207,9 +208,10 @@ namespace Com.Teltara.MagicaeMundi.Host
             GameObject teams = menus[4];
             PhotonView teamsView = teams.AddComponent<PhotonView>();
             teamsView.viewID = 3;
+            // Likewise (menus change places as they are shown, so the solo room's group may come later).
+            PlayerLayoutGroupTwoTeams teamGroups = teams.AddComponent<PlayerLayoutGroupTwoTeams>();
             CurrentRoomWithTwoTeamsCanvas teamsCanvas = teams.AddComponent<CurrentRoomWithTwoTeamsCanvas>();
             teamsCanvas.PhotonView = teamsView;
-            PlayerLayoutGroupTwoTeams teamGroups = teams.AddComponent<PlayerLayoutGroupTwoTeams>();
             Place(teams, "roomNameTitle", "mapTextLabel", "lockIconImage", "countPlayersText", "PlayersTeamATitle_Text");
             GameObject teamA = B.Child(teams, "TeamA");
             B.Add<Button>(teams, "goToTeamAButton");

@@ -99,6 +99,15 @@ namespace Com.Teltara.MagicaeMundi.Host
                     Engine.Step();
                     Engine.Step();
                     break;
+                case "hold":
+                    // As press, but the key stays down until `release`, so `show` sees what shows while it is held.
+                    Input.SetButton(words[1], true);
+                    Engine.Step();
+                    break;
+                case "release":
+                    Input.SetButton(words[1], false);
+                    Engine.Step();
+                    break;
                 case "axis":
                     Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), Float(words[words.Length - 1]));
                     Engine.Step();
@@ -136,13 +145,23 @@ namespace Com.Teltara.MagicaeMundi.Host
             {
                 case "room":
                     string scenario = words.Length > 6 ? string.Join(" ", words.Skip(6)) : Assets.Scenarios[0].name;
-                    PhotonServer.RemoteCreateRoom("Master", words[2], int.Parse(words[3]), words[4] == "open", words[5] == "solo", scenario);
+                    Refused(words, PhotonServer.RemoteCreateRoom("Master", words[2], int.Parse(words[3]), words[4] == "open", words[5] == "solo", scenario));
                     break;
                 case "join":
-                    PhotonServer.RemoteJoin(rest.Substring(5).Trim());
+                    Refused(words, PhotonServer.RemoteJoin(rest.Substring(5).Trim()));
                     break;
                 case "leave":
-                    PhotonServer.RemoteLeave(rest.Substring(6).Trim());
+                    Refused(words, PhotonServer.RemoteLeave(rest.Substring(6).Trim()));
+                    break;
+                case "close":
+                    Refused(words, PhotonServer.RemoteClose(rest.Substring(6).Trim()));
+                    break;
+                case "rooms":
+                    // What another client's lobby lists: the visible rooms.
+                    foreach (RoomInfo r in PhotonServer.RemoteRoomList())
+                    {
+                        Console.WriteLine("remote rooms: " + r.Name + " " + r.PlayerCount + " / " + r.MaxPlayers + (r.IsOpen ? " open" : " closed"));
+                    }
                     break;
                 case "spawn":
                     Vector3 at = words.Length > 6 ? new Vector3(Float(words[4]), Float(words[5]), Float(words[6])) : new Vector3(0, 0, 5);
@@ -151,6 +170,16 @@ namespace Com.Teltara.MagicaeMundi.Host
                 default:
                     Console.WriteLine("error: unknown remote command " + words[1]);
                     break;
+            }
+        }
+
+        /// <summary>Says so when the server refused what the other player tried (a taken name; a closed
+        /// or full room, or none; no such player).</summary>
+        static void Refused(string[] words, bool done)
+        {
+            if (!done)
+            {
+                Console.WriteLine("remote " + words[1] + ": refused");
             }
         }
 

@@ -169,7 +169,7 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            if (type.IsSerializable && type.Assembly != typeof(object).Assembly)
+            if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly)
             {
                 object copy = memberwiseClone.Invoke(value, null);
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))

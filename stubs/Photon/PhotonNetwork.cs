@@ -238,6 +238,11 @@ public static class PhotonNetwork
                 Send("OnDisconnectedFromPhoton");
                 return;
             }
+            if (logLevel >= PhotonLogLevel.Informational)
+            {
+                // As PUN logs at this level: where the client landed, and how it signed in.
+                Debug.Log("Connected to the master server of region " + PhotonServer.ConnectedRegion + (PhotonServer.ConnectedToBest ? " (best region)" : "") + ", authentication: " + (auth == null ? CustomAuthenticationType.None : auth.AuthType) + ".");
+            }
             ArriveOnMaster();
         });
         return true;

@@ -219,6 +219,12 @@ public static class PhotonServer
         return true;
     }
 
+    /// <summary>The rooms as another client's lobby lists them: the visible ones.</summary>
+    public static RoomInfo[] RemoteRoomList()
+    {
+        return ListRooms();
+    }
+
     /// <summary>Another player joins the local client's room. False when the local client is in no
     /// room or the room is closed or full.</summary>
     public static bool RemoteJoin(string playerName)
@@ -248,6 +254,19 @@ public static class PhotonServer
             return false;
         }
         RemovePlayer(p.room, p);
+        return true;
+    }
+
+    /// <summary>The master of another room closes it, as the room screen's lock does. False when there is
+    /// no such room or the local client is its master.</summary>
+    public static bool RemoteClose(string roomName)
+    {
+        Room r = FindRoom(roomName);
+        if (r == null || r.players.Exists(p => p.IsLocal && p.IsMasterClient))
+        {
+            return false;
+        }
+        r.IsOpen = false;
         return true;
     }
 
