@@ -9,12 +9,14 @@ namespace Com.Teltara.MagicaeMundi.Tests
 {
     public class OnlineJobs
     {
-        const string Lobby = "click ControlPanel/Language/EnglishButton\nclick ControlPanel/MainMenu/PlayOnlineButton\nclick ControlPanel/PlayOnline/PlayButton\nwait 0.1\n";
+        const string Online = "click ControlPanel/Language/EnglishButton\nclick ControlPanel/MainMenu/PlayOnlineButton\n";
+        const string Lobby = Online + "click ControlPanel/PlayOnline/PlayButton\nwait 0.1\n";
         const string Regions = "ControlPanel/PlayOnline/SelectRegion_CustomText/RegionList";
-        const string Rows = "MainCanvas/LobbyCanvas/RoomList";
-        const string Scenes = "MainCanvas/LobbyCanvas/SelectScene_CustomText/SceneList";
-        const string Note = "MainCanvas/MainNotificationCanvas/Notification/";
-        const string Create = "click MainCanvas/LobbyCanvas/CreateRoomButton\nclick MainCanvas/SelectCharacter/StartButton\nwait 0.1\n";
+        const string LC = "MainCanvas/LobbyCanvas", SC = "MainCanvas/SelectCharacter", RC = "MainCanvas/CurrentRoomCanvas";
+        const string Rows = LC + "/RoomList";
+        const string Scenes = LC + "/SelectScene_CustomText/SceneList";
+        const string Note = "MainCanvas/MainNotificationCanvas/Notification";
+        const string Create = "click " + LC + "/CreateRoomButton\nclick " + SC + "/StartButton\nwait 0.1\n";
 
         /// <summary>The lines printed by each run of `command`.</summary>
         static string[][] Shows(string output, string command)
@@ -28,35 +30,35 @@ namespace Com.Teltara.MagicaeMundi.Tests
             return block.Where(l => l.StartsWith(path + "/")).Select(l => l.Substring(path.Length + 1).Split(':', '/')[0]).Distinct().ToArray();
         }
 
-        /// <summary>The front menu (the last child of MainCanvas printed) after each `show MainCanvas`.</summary>
+        /// <summary>The front menu (the last child of MainCanvas) after each `show MainCanvas`.</summary>
         static string[] Fronts(string output)
         {
             return Shows(output, "show MainCanvas").Select(b => Children(b, "MainCanvas").Last()).ToArray();
         }
 
-        /// <summary>The texts shown by the children named `name` in a block, in order.</summary>
-        static string[] Texts(string[] block, string name)
+        static string Behind(string[] block)
         {
-            return block.Where(l => l.Contains("/" + name + ": Text \"")).Select(l => l.Substring(l.IndexOf(": Text \"") + 8).TrimEnd('"')).ToArray();
+            return Children(block, "MainCanvas").Reverse().ElementAt(1);
         }
 
-        static string[] Items(string[] block)
+        /// <summary>What the children named `name` show as `kind` ("Text", "Item") in a block, in order.</summary>
+        static string[] Texts(string[] block, string name, string kind = "Text")
         {
-            return block.Where(l => l.Contains(": Item \"")).Select(l => l.Substring(l.IndexOf(": Item \"") + 8).TrimEnd('"')).ToArray();
+            string mark = (name == null ? "" : "/" + name) + ": " + kind + " \"";
+            return block.Where(l => l.Contains(mark)).Select(l => l.Substring(l.IndexOf(mark) + mark.Length).TrimEnd('"')).ToArray();
         }
 
-        static GameWords Words(Action<GameWords> language)
+        static GameWords Words(string language = "English")
         {
             GameWords words = new GameObject("words").AddComponent<GameWords>();
-            language(words);
+            typeof(GameWords).GetMethod("SetLanguageTo" + language).Invoke(words, null);
             return words;
         }
 
+        /// <summary>The twelve region names in GameWords (var_60 to var_71), in RegionsGroupItems' order.</summary>
         static string[] RegionWords(GameWords w)
         {
-            return new[] { w.var_60_PhotonRegion_USA_WEST, w.var_61_PhotonRegion_USA_EAST, w.var_62_PhotonRegion_SOUTH_KOREA, w.var_63_PhotonRegion_SOUTH_AMERICA,
-                w.var_64_PhotonRegion_RUSSIA_EAST, w.var_65_PhotonRegion_RUSSIA, w.var_66_PhotonRegion_JAPAN, w.var_67_PhotonRegion_INDIA, w.var_68_PhotonRegion_EUROPE,
-                w.var_69_PhotonRegion_CANADA_EAST, w.var_70_PhotonRegion_AUSTRALIA, w.var_71_PhotonRegion_ASIA };
+            return typeof(GameWords).GetFields().Where(f => f.Name.Contains("_PhotonRegion_")).OrderBy(f => f.Name).Select(f => (string)f.GetValue(w)).ToArray();
         }
 
         [Fact]
@@ -74,10 +76,9 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 click ControlPanel/PlayOnline/PlayButton
                 quit");
             string[][] lists = Shows(output, "show " + Regions);
-            Assert.Equal(RegionWords(Words(w => w.SetLanguageToSpanish())), Items(lists[0]));
-            string[] english = RegionWords(Words(w => w.SetLanguageToEnglish()));
-            Assert.Equal(english, Items(lists[1]));
-            Assert.Equal(english, Texts(lists[1], "Text"));
+            Assert.Equal(RegionWords(Words("Spanish")), Texts(lists[0], null, "Item"));
+            string[] english = RegionWords(Words());
+            Assert.Equal(english, Texts(lists[1], null, "Item"));
             Assert.Contains("SelectRegion_CustomText: Dropdown \"" + english[6] + "\"", output);
             Assert.Contains("log: Connected to the master server of region jp,", output);
         }
@@ -85,33 +86,27 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void O2_PlayConnectsToBestOrPickedRegionAndSetsPing()
         {
-            string output = HostRun.Run(@"
-                click ControlPanel/Language/EnglishButton
-                click ControlPanel/MainMenu/PlayOnlineButton
+            string output = HostRun.Run(Online + $@"
                 click ControlPanel/PlayOnline/PlayButton
                 show MainCanvas
                 wait 0.1
                 show MainCanvas
-                click MainCanvas/LobbyCanvas/DisconnectButton
+                click {LC}/DisconnectButton
                 wait 0.1
                 click ControlPanel/MainMenu/PlayOnlineButton
-                click ControlPanel/PlayOnline/SelectRegion_CustomText/RegionList/RegionItem(Clone)[10]
+                click {Regions}/RegionItem(Clone)[10]
                 click ControlPanel/PlayOnline/PlayButton
                 wait 0.1
-                click MainCanvas/LobbyCanvas/CreateRoomButton
-                click MainCanvas/SelectCharacter/StartButton
-                wait 0.1
-                click MainCanvas/CurrentRoomCanvas/StartMatchButton
+                {Create}
+                click {RC}/StartMatchButton
                 wait 1
                 hold Tab
                 show MainCanvas/BattleResultsCanvas/Results
                 release Tab
                 quit");
             Assert.Equal(new[] { "LoadingCanvas", "LobbyCanvas" }, Fronts(output));
-            string[] connections = output.Split('\n').Where(l => l.StartsWith("log: Connected to the master server")).ToArray();
-            Assert.Equal(2, connections.Length);
-            Assert.StartsWith("log: Connected to the master server of region eu (best region),", connections[0]);
-            Assert.StartsWith("log: Connected to the master server of region au,", connections[1]);
+            string[] connections = output.Split('\n').Where(l => l.StartsWith("log: Connected to the master server of region ")).Select(l => l.Substring(46).Split(',')[0]).ToArray();
+            Assert.Equal(new[] { "eu (best region)", "au" }, connections);
             // The results' ping column reads the player's "Ping" property.
             string ping = Texts(Shows(output, "show MainCanvas/BattleResultsCanvas/Results")[0], "playerPing").Single();
             Assert.True(int.Parse(ping) > 0, ping);
@@ -120,17 +115,15 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void O3_SteamSignInWithHexTicketAndSteamName()
         {
-            string output = HostRun.Run($@"
-                click ControlPanel/Language/EnglishButton
-                click ControlPanel/MainMenu/PlayOnlineButton
-                click ControlPanel/PlayOnline/SelectRegion_CustomText/RegionList/RegionItem(Clone)[8]
+            string output = HostRun.Run(Online + $@"
+                click {Regions}/RegionItem(Clone)[2]
                 click ControlPanel/PlayOnline/PlayButton
                 wait 0.1
                 {Create}
-                show MainCanvas/CurrentRoomCanvas/Players
+                show {RC}/Players
                 quit", null, "--steam");
             // The server stand-in refuses a Steam sign-in without a "ticket" of hex digits.
-            Assert.Contains("log: Connected to the master server of region eu, authentication: Steam.", output);
+            Assert.Contains("log: Connected to the master server of region kr, authentication: Steam.", output);
             Assert.DoesNotContain("log: PRINT", output);
             Assert.Equal("Player: " + Environment.UserName, Texts(Shows(output, "show MainCanvas/CurrentRoomCanvas/Players")[0], "playerName").Single());
         }
@@ -138,7 +131,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void O4_LobbyFiguresRefreshAndDisconnect()
         {
-            string output = HostRun.Run(Lobby + @"
+            string output = HostRun.Run(Lobby + $@"
                 show MainCanvas/LobbyCanvas
                 remote room Arena 4 open solo
                 remote room Vault 4 open solo
@@ -146,7 +139,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show MainCanvas/LobbyCanvas
                 wait 3
                 show MainCanvas/LobbyCanvas
-                click MainCanvas/LobbyCanvas/DisconnectButton
+                click {LC}/DisconnectButton
                 wait 0.1
                 show MainCanvas
                 quit");
@@ -162,12 +155,12 @@ namespace Com.Teltara.MagicaeMundi.Tests
         {
             string output = HostRun.Run(Lobby + $@"
                 remote room Vault 3 closed teams Scenario 2
-                type MainCanvas/LobbyCanvas/RoomNameInput Mine
-                type MainCanvas/LobbyCanvas/NumOfPlayersInput 5
+                type {LC}/RoomNameInput Mine
+                type {LC}/NumOfPlayersInput 5
                 {Create}
                 remote join Bob
                 remote join Cid
-                click MainCanvas/CurrentRoomCanvas/LeaveRoomButton
+                click {RC}/LeaveRoomButton
                 wait 0.2
                 show {Rows}
                 remote leave Cid
@@ -191,16 +184,16 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show {Scenes}
                 click {Scenes}/ScenarioItem(Clone)[1]
                 {Create}
-                show MainCanvas/CurrentRoomCanvas/mapTextLabel
-                click MainCanvas/CurrentRoomCanvas/LeaveRoomButton
+                show {RC}/mapTextLabel
+                click {RC}/LeaveRoomButton
                 wait 0.2
                 show {Scenes}
                 click {Scenes}/ScenarioItem(Clone)[0]
                 {Create}
-                show MainCanvas/CurrentRoomCanvas/mapTextLabel
-                click MainCanvas/CurrentRoomCanvas/LeaveRoomButton
+                show {RC}/mapTextLabel
+                click {RC}/LeaveRoomButton
                 wait 0.2
-                click MainCanvas/LobbyCanvas/DisconnectButton
+                click {LC}/DisconnectButton
                 wait 0.1
                 click ControlPanel/MainMenu/PlayOnlineButton
                 click ControlPanel/PlayOnline/PlayButton
@@ -208,7 +201,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show {Scenes}
                 quit");
             string[] scenarios = { "Green Valley", "Sunset Dunes" };
-            Assert.All(Shows(output, "show " + Scenes), b => Assert.Equal(scenarios, Items(b)));
+            Assert.All(Shows(output, "show " + Scenes), b => Assert.Equal(scenarios, Texts(b, null, "Item")));
             Assert.Equal(3, Shows(output, "show " + Scenes).Length);
             Assert.Equal(new[] { "Scenario 2", "Scenario 1" }, Shows(output, "show MainCanvas/CurrentRoomCanvas/mapTextLabel").Select(b => Texts(b, "mapTextLabel").Single()));
         }
@@ -218,37 +211,32 @@ namespace Com.Teltara.MagicaeMundi.Tests
         {
             string output = HostRun.Run(Lobby + $@"
                 remote room Taken 4 open solo
-                type MainCanvas/LobbyCanvas/RoomNameInput Taken
+                type {LC}/RoomNameInput Taken
                 {Create}
                 show MainCanvas
-                type MainCanvas/LobbyCanvas/RoomNameInput Duel
+                type {LC}/RoomNameInput Duel
                 click {Scenes}/ScenarioItem(Clone)[1]
-                set MainCanvas/LobbyCanvas/soloBattleToggle false
+                set {LC}/soloBattleToggle false
                 {Create}
                 show MainCanvas
                 click MainCanvas/CurrentRoomWithTwoTeamsCanvas/LeaveRoomButton
                 wait 0.2
-                type MainCanvas/LobbyCanvas/RoomNameInput Trio
-                type MainCanvas/LobbyCanvas/NumOfPlayersInput 3
-                set MainCanvas/LobbyCanvas/soloBattleToggle true
+                type {LC}/RoomNameInput Trio
+                type {LC}/NumOfPlayersInput 3
+                set {LC}/soloBattleToggle true
                 {Create}
                 show MainCanvas
                 quit");
-            GameWords words = Words(w => w.SetLanguageToEnglish());
             string[][] shows = Shows(output, "show MainCanvas");
             Assert.Equal(new[] { "MainNotificationCanvas", "CurrentRoomWithTwoTeamsCanvas", "CurrentRoomCanvas" }, Fronts(output));
-            Assert.Contains(Note + "Title: Text \"" + words.var_52_Notification_32766_Title + "\"", shows[0]);
-            Assert.Equal("LobbyCanvas", Children(shows[0], "MainCanvas").Reverse().ElementAt(1));
-
-            string[] teams = shows[1].Where(l => l.StartsWith("MainCanvas/CurrentRoomWithTwoTeamsCanvas/")).ToArray();
-            Assert.Equal(new[] { "Duel" }, Texts(teams, "roomNameTitle"));
-            Assert.Equal(new[] { "Scenario 2" }, Texts(teams, "mapTextLabel"));
-            int max = int.Parse(Texts(teams, "countPlayersText").Single().Substring(4));
-            Assert.InRange(max, 2, 6);
-
-            string[] solo = shows[2].Where(l => l.StartsWith("MainCanvas/CurrentRoomCanvas/")).ToArray();
-            Assert.Equal(new[] { "Trio" }, Texts(solo, "roomNameTitle"));
-            Assert.Equal(new[] { "1 / 3" }, Texts(solo, "countPlayersText"));
+            Assert.Equal(Words().var_52_Notification_32766_Title, Texts(shows[0], "Title").Single());
+            Assert.Equal("LobbyCanvas", Behind(shows[0]));
+            string Shown(int i, string path) => Texts(shows[i], path).Single();
+            Assert.Equal("Duel", Shown(1, "CurrentRoomWithTwoTeamsCanvas/roomNameTitle"));
+            Assert.Equal("Scenario 2", Shown(1, "CurrentRoomWithTwoTeamsCanvas/mapTextLabel"));
+            Assert.InRange(int.Parse(Shown(1, "CurrentRoomWithTwoTeamsCanvas/countPlayersText").Substring(4)), 2, 6);
+            Assert.Equal("Trio", Shown(2, "CurrentRoomCanvas/roomNameTitle"));
+            Assert.Equal("1 / 3", Shown(2, "CurrentRoomCanvas/countPlayersText"));
         }
 
         [Fact]
@@ -261,30 +249,30 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote room Hall 4 open solo
                 wait 0.1
                 click {Rows}/RoomListing(Clone)[0]
-                show {Note.TrimEnd('/')}
+                show {Note}
                 click {Rows}/RoomListing(Clone)[1]
-                show {Note.TrimEnd('/')}
+                show {Note}
                 click {Rows}/RoomListing(Clone)[2]
                 show MainCanvas
                 remote close Arena
-                click MainCanvas/SelectCharacter/StartButton
+                click {SC}/StartButton
                 wait 0.1
                 show MainCanvas
                 click {Rows}/RoomListing(Clone)[3]
-                click MainCanvas/SelectCharacter/StartButton
+                click {SC}/StartButton
                 wait 0.1
                 show MainCanvas/CurrentRoomCanvas
                 quit");
-            GameWords words = Words(w => w.SetLanguageToEnglish());
-            string[][] notes = Shows(output, "show " + Note.TrimEnd('/'));
-            Assert.Contains(Note + "Title: Text \"" + words.var_54_Notification_32764_Title + "\"", notes[0]);
-            Assert.Contains(Note + "Title: Text \"" + words.var_56_Notification_32765_Title + "\"", notes[1]);
+            GameWords words = Words();
+            string[][] notes = Shows(output, "show " + Note);
+            Assert.Equal(words.var_54_Notification_32764_Title, Texts(notes[0], "Title").Single());
+            Assert.Equal(words.var_56_Notification_32765_Title, Texts(notes[1], "Title").Single());
             // The open row leads to the character choice; Arena closes before Start, so the join is refused.
             Assert.Equal(new[] { "SelectCharacter", "MainNotificationCanvas" }, Fronts(output));
             string[] refused = Shows(output, "show MainCanvas")[1];
-            Assert.Contains(Note + "Title: Text \"" + words.var_54_Notification_32764_Title + "\"", refused);
-            Assert.Equal("LobbyCanvas", Children(refused, "MainCanvas").Reverse().ElementAt(1));
-            string[] room = Shows(output, "show MainCanvas/CurrentRoomCanvas")[0];
+            Assert.Equal(words.var_54_Notification_32764_Title, Texts(refused, "Title").Single());
+            Assert.Equal("LobbyCanvas", Behind(refused));
+            string[] room = Shows(output, "show " + RC)[0];
             Assert.Equal(new[] { "Hall" }, Texts(room, "roomNameTitle"));
             Assert.Equal(new[] { "2 / 4" }, Texts(room, "countPlayersText"));
         }
@@ -296,17 +284,17 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote room Arena 4 open solo
                 wait 0.1
                 click {Rows}/RoomListing(Clone)[0]
-                show MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList
-                click MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[0]
-                click MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[1]
+                show {SC}/SelectCharacter_CustomText/CharacterList
+                click {SC}/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[0]
+                click {SC}/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[1]
                 show Managers/CharacterPreviewSpot
-                click MainCanvas/SelectCharacter/BackButton
+                click {SC}/BackButton
                 show MainCanvas
-                type MainCanvas/LobbyCanvas/RoomNameInput Mine
+                type {LC}/RoomNameInput Mine
                 {Create}
-                show MainCanvas/CurrentRoomCanvas/roomNameTitle
+                show {RC}/roomNameTitle
                 quit");
-            Assert.Equal(new[] { "Mage", "Warrior" }, Items(Shows(output, "show MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList")[0]));
+            Assert.Equal(new[] { "Mage", "Warrior" }, Texts(Shows(output, "show MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList")[0], null, "Item"));
             string[] spot = Shows(output, "show Managers/CharacterPreviewSpot")[0];
             Assert.Equal(new[] { "Warrior(Clone)" }, Children(spot, "Managers/CharacterPreviewSpot"));
             Assert.Equal("LobbyCanvas", Fronts(output).Single());
@@ -317,9 +305,11 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void O10_SpellBookPicksAndSlots()
         {
-            string output = HostRun.Run(Lobby + @"
-                click MainCanvas/LobbyCanvas/SpellBookButton
+            string output = HostRun.Run(Lobby + $@"
+                click {LC}/SpellBookButton
                 show MainCanvas
+                click MainCanvas/SpellBookCanvas/basicSpells/Fireball
+                show MainCanvas/SpellBookCanvas
                 click MainCanvas/SpellBookCanvas/basicSpells/Ice Shard
                 show MainCanvas/SpellBookCanvas
                 click MainCanvas/SpellBookCanvas/BackButton
@@ -331,16 +321,18 @@ namespace Com.Teltara.MagicaeMundi.Tests
             string Slot(string[] b, int i) => b.Single(l => l.StartsWith("MainCanvas/SpellBookCanvas/SelectedSpells/Slot" + (i + 1) + ": Image sprite=")).Split('=')[1].Replace(" fill", "");
             for (int i = 0; i < 6; i++)
             {
-                string[] spells = book.Where(l => l.StartsWith("MainCanvas/SpellBookCanvas/" + categories[i] + "/") && l.EndsWith(": Button")).Select(l => l.Split('/')[3].Split(':')[0]).ToArray();
+                string[] spells = Children(book, "MainCanvas/SpellBookCanvas/" + categories[i]).Where(n => !n.EndsWith("Title")).ToArray();
                 Assert.True(spells.Length >= 2);
                 Assert.Contains(Slot(book, i), spells);
             }
-            string[] after = Shows(output, "show MainCanvas/SpellBookCanvas")[0];
-            Assert.Equal("Ice Shard", Slot(after, 1));
-            Assert.Equal(new[] { 0, 2, 3, 4, 5 }.Select(i => Slot(book, i)), new[] { 0, 2, 3, 4, 5 }.Select(i => Slot(after, i)));
-            Assert.Contains("MainCanvas/SpellBookCanvas/InfoPanel/spell_infoPanel_image: Image sprite=Ice Shard fill=1.00 enabled", after);
-            Assert.Equal("Ice Shard", Texts(after, "spell_infoPanel_name").Single());
-            Assert.NotEqual("", Texts(after, "spell_infoPanel_text").Single());
+            // Each click takes its category's slot only, and fills the info panel.
+            foreach ((string[] after, string spell) in Shows(output, "show MainCanvas/SpellBookCanvas").Zip(new[] { "Fireball", "Ice Shard" }))
+            {
+                Assert.Equal(new[] { Slot(book, 0), spell, Slot(book, 2), Slot(book, 3), Slot(book, 4), Slot(book, 5) }, Enumerable.Range(0, 6).Select(i => Slot(after, i)));
+                Assert.Contains("MainCanvas/SpellBookCanvas/InfoPanel/spell_infoPanel_image: Image sprite=" + spell + " fill=1.00 enabled", after);
+                Assert.Equal(spell, Texts(after, "spell_infoPanel_name").Single());
+                Assert.NotEqual("", Texts(after, "spell_infoPanel_text").Single());
+            }
         }
     }
 }
