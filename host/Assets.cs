@@ -132,7 +132,11 @@ namespace Com.Teltara.MagicaeMundi.Host
         static GameObject Sword(string name)
         {
             GameObject go = Engine.NewPrefab(name);
-            AddBlade(go);
+            // A bot's blade: blank clips don't swing it, so its box covers the sweep of a swing, from the
+            // hilt at the body's side to 2.2 ahead and 0.5 to either side.
+            BoxCollider box = AddBlade(go).GetComponent<BoxCollider>();
+            box.center = new Vector3(0, 0, 1f);
+            box.size = new Vector3(1f, 0.2f, 2.4f);
             return go;
         }
 

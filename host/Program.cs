@@ -167,6 +167,16 @@ namespace Com.Teltara.MagicaeMundi.Host
                     Vector3 at = words.Length > 6 ? new Vector3(Float(words[4]), Float(words[5]), Float(words[6])) : new Vector3(0, 0, 5);
                     PhotonServer.RemoteInstantiate(words[2], words[3], at);
                     break;
+                case "loaded":
+                    // That player's client has loaded the match's scene and tells the master, as every client's
+                    // PlayerNetwork does (it arrives here when this client is the master).
+                    PhotonPlayer loaded = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.NickName == rest.Substring(7).Trim());
+                    Refused(words, loaded != null && PlayerNetwork.Instance != null);
+                    if (loaded != null && PlayerNetwork.Instance != null)
+                    {
+                        PlayerNetwork.Instance.GetComponent<PhotonView>().RPC("RPC_LoadedGameScene", PhotonTargets.MasterClient, loaded);
+                    }
+                    break;
                 default:
                     Console.WriteLine("error: unknown remote command " + words[1]);
                     break;

@@ -1,0 +1,273 @@
+// Battle jobs B7 to B13 (JOBS.md "Battle"), each run through the host as a player would: a room made and
+// started from the menus, then keys, clicks, waits, animation events (`send`) and other players (`remote`).
+using System;
+using System.Globalization;
+using System.Linq;
+using Xunit;
+
+namespace Com.Teltara.MagicaeMundi.Tests
+{
+    public class BattleMoreJobs
+    {
+        const string Me = "Warrior(Clone)";
+
+        /// <summary>Ana makes a room (solo or two teams) as the Warrior, `before` runs in the room, then she starts.</summary>
+        static string Battle(string before = "", bool solo = true)
+        {
+            string canvas = solo ? "CurrentRoomCanvas" : "CurrentRoomWithTwoTeamsCanvas";
+            return @"
+                click ControlPanel/Language/EnglishButton
+                click ControlPanel/MainMenu/PlayOnlineButton
+                type ControlPanel/PlayOnline/PlayerNameInput Ana
+                click ControlPanel/PlayOnline/PlayButton
+                wait 1
+                type MainCanvas/LobbyCanvas/RoomNameInput Arena
+                type MainCanvas/LobbyCanvas/NumOfPlayersInput 6
+                " + (solo ? "" : "set MainCanvas/LobbyCanvas/soloBattleToggle false") + @"
+                click MainCanvas/LobbyCanvas/CreateRoomButton
+                click MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[1]
+                click MainCanvas/SelectCharacter/StartButton
+                wait 1
+                " + before + @"
+                wait 1
+                click MainCanvas/" + canvas + @"/StartMatchButton
+                wait 0.5
+                ";
+        }
+
+        /// <summary>What each `show` printed, in order.</summary>
+        static string[][] Shows(string output)
+        {
+            return output.Replace("\r", "").Split("\n> ").Where(b => b.StartsWith("show")).Select(b => b.Split('\n').Skip(1).Where(l => l != "").ToArray()).ToArray();
+        }
+
+        /// <summary>The menu at the front: MainCanvas's last child printed.</summary>
+        static string Front(string[] lines)
+        {
+            return lines.Last(l => l.StartsWith("MainCanvas/") && !l.Substring(11).Contains('/') && !l.Contains(':'));
+        }
+
+        static float[] At(string[] lines, string root)
+        {
+            string line = lines.Single(l => l.StartsWith(root + ": at "));
+            return line.Substring(line.IndexOf(": at ") + 5).Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        [Fact]
+        public void B7_SummonedCreatureHuntsAnEnemyHitsItAndDies()
+        {
+            // The robot (MageBot or WarriorBot) summons five creatures of its sixth power (Golem or Wolf), whose blades are then
+            // live. Bea is still loading, so the robot waits where it spawned, facing ahead: the creatures come out 1.5 ahead of
+            // it, where no spawn position lies within a blade's reach (a blade that touches Ana before it is live never hits).
+            string summons = string.Concat(Enumerable.Range(0, 5).Select(i => $@"
+                send MageBot(Clone) SpawnAndThrowPower 5
+                send WarriorBot(Clone) SpawnAndThrowPower 5
+                send Golem(Clone)[{i}] SetSwordActive
+                send Wolf(Clone)[{i}] SetSwordActive"));
+            // Another client's sword strikes the first creature: its hit arrives as the health RPC, first 40, then 60.
+            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
+                wait 4
+                show
+                send Golem(Clone)[0] RPC_DecreaseHealth 40
+                send Wolf(Clone)[0] RPC_DecreaseHealth 40
+                show
+                send Golem(Clone)[0] RPC_DecreaseHealth 60
+                send Wolf(Clone)[0] RPC_DecreaseHealth 60
+                wait 1
+                show
+                wait 15
+                show
+                quit"));
+            string creature = shows[0].Any(l => l.StartsWith("Golem(Clone)")) ? "Golem(Clone)" : "Wolf(Clone)";
+            string first = creature + "[0]";
+            Assert.Equal(5, shows[0].Count(l => l.StartsWith(creature + "[") && l.Contains(": at ")));
+            // Each went for Ana, not its summoner (else picked half the time), ran to her and struck her once: 5 × 10 of 100.
+            Assert.Contains(Me + "/HUD/Health: Image fill=0.50 enabled", shows[0]);
+            float[] me = At(shows[0], Me), it = At(shows[0], first);
+            Assert.True(Math.Sqrt(Math.Pow(me[0] - it[0], 2) + Math.Pow(me[2] - it[2], 2)) <= 2.05, "the creature stands by Ana");
+            Assert.Matches(@"Attack=[12]", shows[0].Single(l => l.StartsWith(first + ": Animator")));
+            // 40 lowers its bar; 60 more ends it: dead, its bar hidden, gone 15 s later.
+            string bar = shows[1].Single(l => l.StartsWith(first + "/HealthBar/Health"));
+            Assert.DoesNotContain("Dead=true", shows[1].Single(l => l.StartsWith(first + ": Animator")));
+            Assert.True(float.Parse(bar.Split("fill=")[1].Split(' ')[0], CultureInfo.InvariantCulture) <= 0.6f, bar);
+            Assert.Contains("Dead=true", shows[2].Single(l => l.StartsWith(first + ": Animator")));
+            Assert.DoesNotContain(shows[2], l => l.StartsWith(first + "/HealthBar"));
+            Assert.Equal(4, shows[3].Count(l => l.StartsWith(creature) && l.Contains(": at ")));
+        }
+
+        [Fact]
+        public void B8_WinAfterTheLastBotDiesOrTheOtherTeamLeaves()
+        {
+            // Solo: the robot's death animation ends; 5 s later Ana, alone, wins and the match is left.
+            string[][] solo = Shows(HostRun.Run(Battle("click MainCanvas/CurrentRoomCanvas/AddRobotButton") + @"
+                send MageBot(Clone) OnDeath
+                send WarriorBot(Clone) OnDeath
+                wait 4.8
+                show Scene
+                wait 0.4
+                show Scene
+                show MainCanvas
+                quit"));
+            Assert.Matches("^Scene: Scenario [12]$", solo[0].Single());
+            Assert.Equal(new[] { "Scene: Launcher" }, solo[1]);
+            Assert.Equal("MainCanvas/BattleResultsCanvas", Front(solo[2]));
+            Assert.Contains("MainCanvas/BattleResultsCanvas/battleResultsMessageText: Text \"You Win!\"", solo[2]);
+
+            // Teams: Bea (team B) leaves while Cid stays: no win; Cid leaves too: Ana's team wins.
+            string[][] teams = Shows(HostRun.Run(Battle("remote join Bea\nremote join Cid", false) + @"
+                remote leave Bea
+                wait 5.5
+                show Scene
+                remote leave Cid
+                wait 5.5
+                show Scene
+                show MainCanvas/BattleResultsCanvas
+                quit"));
+            Assert.Matches("^Scene: Scenario [12]$", teams[0].Single());
+            Assert.Equal(new[] { "Scene: Launcher" }, teams[1]);
+            Assert.Contains("MainCanvas/BattleResultsCanvas/battleResultsMessageText: Text \"Your Team Win!\"", teams[2]);
+        }
+
+        [Fact]
+        public void B8_NoSoloWinWhileAPlayerOrABotRemains()
+        {
+            // A robot and Bea: whichever goes first leaves a rival, so no win; when the other goes too, Ana wins.
+            const string robotDies = "send MageBot(Clone) OnDeath\nsend WarriorBot(Clone) OnDeath", beaLeaves = "remote leave Bea";
+            foreach (var (first, second) in new[] { (robotDies, beaLeaves), (beaLeaves, robotDies) })
+            {
+                string[][] shows = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + first + @"
+                    wait 5.5
+                    show Scene
+                    " + second + @"
+                    wait 5.5
+                    show Scene
+                    show MainCanvas/BattleResultsCanvas/battleResultsMessageText
+                    quit"));
+                Assert.Matches("^Scene: Scenario [12]$", shows[0].Single());
+                Assert.Equal(new[] { "Scene: Launcher" }, shows[1]);
+                Assert.Equal(new[] { "MainCanvas/BattleResultsCanvas/battleResultsMessageText: Text \"You Win!\"" }, shows[2]);
+            }
+        }
+
+        [Fact]
+        public void B9_LeaveMatchShowsResultsInTheLobbyAndExitShowsTheLobby()
+        {
+            string[][] shows = Shows(HostRun.Run(Battle() + @"
+                press Pause
+                click Warrior(Clone)/OptionsPanel/LeaveMatchButton
+                wait 1
+                show Scene
+                show Managers/Audio/LobbyMusic
+                wait 5
+                show MainCanvas
+                click MainCanvas/BattleResultsCanvas/ExitButton
+                show MainCanvas
+                quit"));
+            Assert.Equal(new[] { "Scene: Launcher" }, shows[0]);
+            // Back in the lobby (its music, stopped in battle, plays again) with the results panel still in front, listing Ana.
+            Assert.Equal(new[] { "Managers/Audio/LobbyMusic: AudioSource playing LobbyMusic" }, shows[1]);
+            Assert.Equal("MainCanvas/BattleResultsCanvas", Front(shows[2]));
+            Assert.Contains("MainCanvas/BattleResultsCanvas/Results/BattleResultsInfoListing(Clone)/_playerNameText: Text \"Name: Ana \"", shows[2]);
+            Assert.Equal("MainCanvas/LobbyCanvas", Front(shows[3]));
+            Assert.DoesNotContain(shows[3], l => l.StartsWith("MainCanvas/BattleResultsCanvas/Results/"));
+        }
+
+        [Fact]
+        public void B10_PauseResumeInGameSlidersAndTabResults()
+        {
+            // Bea plays too, once her client has loaded the scene.
+            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+                remote loaded Bea
+                press Pause
+                press Fire1
+                show Warrior(Clone)
+                set Warrior(Clone)/OptionsPanel/EffectsVolumeSlider -20
+                set Warrior(Clone)/OptionsPanel/CameraSpeedSlider 3
+                show Mixer
+                show ControlPanel/VolumeSettings/cameraSpeedSlider
+                click Warrior(Clone)/OptionsPanel/ResumeButton
+                press Fire1
+                show Warrior(Clone)
+                hold Tab
+                wait 1.5
+                show MainCanvas
+                show Warrior(Clone)/HUD
+                release Tab
+                show MainCanvas/BattleResultsCanvas
+                show Warrior(Clone)/HUD
+                quit"));
+            // Paused: the options panel instead of HUD and feed; no attack.
+            Assert.Contains(Me + "/OptionsPanel/LeaveMatchButton: Button", shows[0]);
+            Assert.DoesNotContain(shows[0], l => l.StartsWith(Me + "/HUD") || l.StartsWith(Me + "/BattleUpdates"));
+            Assert.Equal(Me + ": Animator ", shows[0].Single(l => l.StartsWith(Me + ": Animator")));
+            // The sliders reach the mixer and the settings menu.
+            Assert.Contains("EffectsVolume=-20", shows[1].Single());
+            Assert.Equal(new[] { "ControlPanel/VolumeSettings/cameraSpeedSlider: Slider 3" }, shows[2]);
+            // Resumed: HUD and feed back, the panel gone, the attack on.
+            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[3]);
+            Assert.Contains(Me + "/BattleUpdates", shows[3]);
+            Assert.DoesNotContain(shows[3], l => l.StartsWith(Me + "/OptionsPanel"));
+            Assert.Equal(Me + ": Animator Attack=1", shows[3].Single(l => l.StartsWith(Me + ": Animator")));
+            // Tab held: the results in front with each player's ping (Ana's own round trip, Bea's 30 to 80 ms), the HUD
+            // hidden; released: back.
+            Assert.Equal("MainCanvas/BattleResultsCanvas", Front(shows[4]));
+            int[] pings = shows[4].Where(l => l.Contains("/playerPing: Text ")).Select(l => int.Parse(l.Split('"')[1])).ToArray();
+            Assert.Equal(2, pings.Length);
+            Assert.InRange(pings[1], 30, 80);
+            Assert.Equal(new[] { Me + "/HUD: inactive" }, shows[5]);
+            Assert.Equal(new[] { "MainCanvas/BattleResultsCanvas: inactive" }, shows[6]);
+            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[7]);
+        }
+
+        [Fact]
+        public void B12_FootstepsByGroundJumpSwooshAndGrunts()
+        {
+            // Ana stands on the grass; Bea's two Mages on the sand (x 20) and in the water (x -20).
+            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+                remote spawn Bea Mage 20 0 0
+                remote spawn Bea Mage -20 0 0
+                wait 0.2
+                send Warrior(Clone) Play_FootStepAudio
+                send Mage(Clone)[0] Play_FootStepAudio
+                send Mage(Clone)[1] Play_FootStepAudio
+                show Warrior(Clone)/StepAudio
+                show Mage(Clone)[0]/StepAudio
+                show Mage(Clone)[1]/StepAudio
+                send Mage(Clone)[1] PlayerFootJumpAudio
+                show Mage(Clone)[1]/StepAudio
+                send Warrior(Clone) Play_WeaponSwooshAudio
+                send Warrior(Clone) Play_HittedGruntAudio
+                show Warrior(Clone)/WeaponAudio
+                show Warrior(Clone)/MainAudio
+                send Warrior(Clone) Play_AttackingGruntAudio
+                show Warrior(Clone)/MainAudio
+                send Warrior(Clone) Play_DodgeGruntAudio
+                show Warrior(Clone)/MainAudio
+                quit"));
+            string[] heard = shows.Select(s => s.Single()).ToArray();
+            Assert.Matches(@"^Warrior\(Clone\)/StepAudio: AudioSource playing Step Grass [123]$", heard[0]);
+            Assert.Matches(@"^Mage\(Clone\)\[0\]/StepAudio: AudioSource playing Step Sand [123]$", heard[1]);
+            // A step in the water is silent; a jump there splashes.
+            Assert.Equal("Mage(Clone)[1]/StepAudio: AudioSource stopped", heard[2]);
+            Assert.Matches(@"^Mage\(Clone\)\[1\]/StepAudio: AudioSource playing Step Water [123]$", heard[3]);
+            Assert.Equal("Warrior(Clone)/WeaponAudio: AudioSource playing Weapon Swoosh", heard[4]);
+            Assert.Matches(@"MainAudio: AudioSource playing Hit Grunt [12]$", heard[5]);
+            Assert.Matches(@"MainAudio: AudioSource playing Attack Grunt [12]$", heard[6]);
+            Assert.Matches(@"MainAudio: AudioSource playing Dodge Grunt [12]$", heard[7]);
+        }
+
+        [Fact]
+        public void B13_TeamBattleShowsOtherTeamsPlayersAsEnemies()
+        {
+            // Ana (master) is in team A, Bea in team B; Bea's Mage appears.
+            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea", false) + @"
+                remote spawn Bea Mage 3 0 3
+                wait 0.2
+                show Mage(Clone)
+                quit"));
+            Assert.Contains("Mage(Clone)/MiniMapIcons/Enemy: Image sprite=MiniMap Enemy fill=1.00 enabled", shows[0]);
+            Assert.DoesNotContain(shows[0], l => l.Contains("MiniMapIcons/Self") || l.Contains("MiniMapIcons/Teammate"));
+            Assert.Contains("Mage(Clone)/PlayerName: Text \"\"", shows[0]);
+        }
+    }
+}
