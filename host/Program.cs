@@ -167,6 +167,15 @@ namespace Com.Teltara.MagicaeMundi.Host
                     Vector3 at = words.Length > 6 ? new Vector3(Float(words[4]), Float(words[5]), Float(words[6])) : new Vector3(0, 0, 5);
                     PhotonServer.RemoteInstantiate(words[2], words[3], at);
                     break;
+                case "team":
+                    // That player's client presses its Team A or Team B button, which tells every client (RPC).
+                    PhotonPlayer mover = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.NickName == words[2]);
+                    Refused(words, mover != null && PlayerLayoutGroupTwoTeams.Instance != null);
+                    if (mover != null && PlayerLayoutGroupTwoTeams.Instance != null)
+                    {
+                        PlayerLayoutGroupTwoTeams.Instance.GetComponent<PhotonView>().RPC("RPC_PlayerChangeToTeam" + words[3], PhotonTargets.All, mover);
+                    }
+                    break;
                 case "loaded":
                     // That player's client has loaded the match's scene and tells the master, as every client's
                     // PlayerNetwork does (it arrives here when this client is the master).

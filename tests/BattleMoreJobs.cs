@@ -9,7 +9,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
 {
     public class BattleMoreJobs
     {
-        const string Me = "Warrior(Clone)";
+        const string Me = "Warrior(Clone)", Cam = "Warrior(Clone)/Third Person View";
 
         /// <summary>Ana makes a room (solo or two teams) as the Warrior, `before` runs in the room, then she starts.</summary>
         static string Battle(string before = "", bool solo = true)
@@ -256,18 +256,125 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Matches(@"MainAudio: AudioSource playing Dodge Grunt [12]$", heard[7]);
         }
 
-        [Fact]
-        public void B13_TeamBattleShowsOtherTeamsPlayersAsEnemies()
+        static float[] Numbers(string line, string after)
         {
-            // Ana (master) is in team A, Bea in team B; Bea's Mage appears.
-            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea", false) + @"
-                remote spawn Bea Mage 3 0 3
-                wait 0.2
-                show Mage(Clone)
+            return line.Substring(line.IndexOf(after) + after.Length).Split(' ').Where(w => w.Length > 0 && (char.IsDigit(w[0]) || w[0] == '-')).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        /// <summary>The orbit camera's x y z pitch yaw, and its distance across the ground from Ana.</summary>
+        static (float[] cam, double reach) Camera(string[] lines)
+        {
+            float[] c = Numbers(lines.Single(l => l.StartsWith(Cam + ": Camera at ")), "Camera at ");
+            float[] me = Numbers(lines.Single(l => l.StartsWith(Me + ": at ")), ": at ");
+            return (c, Math.Sqrt(Math.Pow(c[0] - me[0], 2) + Math.Pow(c[2] - me[2], 2)));
+        }
+
+        [Fact]
+        public void B11_OrbitCameraFollowsMouseAndStickClampsMovesInAndStaysWhenDead()
+        {
+            // Bea's Mages stand 1.2 behind every spawn position, so one blocks the view behind Ana.
+            string blockers = string.Concat(new[] { "0 0 1.2", "2.38 0 -0.53", "1.47 0 -3.32", "-1.47 0 -3.32", "-2.38 0 -0.53" }.Select(p => "remote spawn Bea Mage " + p + "\n"));
+            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+                show Warrior(Clone)
+                " + blockers + @"
+                wait 1
+                show Warrior(Clone)
+                axis Mouse X 1
+                axis Mouse X 0
+                show Warrior(Clone)
+                axis Mouse Y 1
+                wait 1
+                axis Mouse Y 0
+                show Warrior(Clone)
+                axis Mouse Y -1
+                wait 1
+                axis Mouse Y 0
+                show Warrior(Clone)
+                axis Analog X 1
+                wait 0.25
+                axis Analog X 0
+                show Warrior(Clone)
                 quit"));
-            Assert.Contains("Mage(Clone)/MiniMapIcons/Enemy: Image sprite=MiniMap Enemy fill=1.00 enabled", shows[0]);
-            Assert.DoesNotContain(shows[0], l => l.Contains("MiniMapIcons/Self") || l.Contains("MiniMapIcons/Teammate"));
-            Assert.Contains("Mage(Clone)/PlayerName: Text \"\"", shows[0]);
+            var (start, reach) = Camera(shows[0]);
+            Assert.Equal(new[] { 0f, 0f }, start.Skip(3));
+            Assert.Equal(2.04, reach, 2);
+            Assert.Equal(1.55, Camera(shows[1]).reach, 2);
+            Assert.Equal(new[] { 0f, 6f }, Camera(shows[2]).cam.Skip(3));
+            Assert.Equal(new[] { -30f, 6f }, Camera(shows[3]).cam.Skip(3));
+            Assert.Equal(new[] { 60f, 6f }, Camera(shows[4]).cam.Skip(3));
+            // The stick: 6 degrees a frame at full tilt, for the 16 frames it is held.
+            Assert.Equal(6 + 16 * 6, Camera(shows[5]).cam[4]);
+
+            // Mobile: a drag on the touch field turns it (30 across = 12 degrees), the mouse does not.
+            string[][] mobile = Shows(HostRun.Run(Battle() + @"
+                axis Mouse X 1
+                axis Mouse X 0
+                mouse 100 100
+                send Warrior(Clone)/MobileControls/TouchField OnPointerDown
+                mouse 130 100
+                send Warrior(Clone)/MobileControls/TouchField OnPointerUp
+                show Warrior(Clone)
+                quit", null, "--mobile"));
+            Assert.Equal(new[] { 0f, 12f }, Camera(mobile[0]).cam.Skip(3));
+
+            // Dead (ten creatures' blows, as in B7): the camera no longer moves.
+            string summons = string.Concat(Enumerable.Range(0, 10).Select(i => $@"
+                send MageBot(Clone) SpawnAndThrowPower 5
+                send WarriorBot(Clone) SpawnAndThrowPower 5
+                send Golem(Clone)[{i}] SetSwordActive
+                send Wolf(Clone)[{i}] SetSwordActive"));
+            string[][] dead = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
+                wait 4
+                show Warrior(Clone)
+                axis Mouse X 1
+                axis Mouse Y 1
+                wait 0.5
+                show Warrior(Clone)
+                quit"));
+            Assert.Contains("Death=true", dead[0].Single(l => l.StartsWith(Me + ": Animator")));
+            Assert.Equal(Camera(dead[0]).cam, Camera(dead[1]).cam);
+        }
+
+        [Fact]
+        public void B10_PauseFreesTheCursorAndCameraSpeedReachesTheCamera()
+        {
+            string[][] shows = Shows(HostRun.Run(Battle() + @"
+                show Cursor
+                press Pause
+                show Cursor
+                set Warrior(Clone)/OptionsPanel/CameraSpeedSlider 3
+                click Warrior(Clone)/OptionsPanel/ResumeButton
+                show Cursor
+                axis Mouse X 1
+                axis Mouse X 0
+                show Warrior(Clone)
+                quit"));
+            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[0]);
+            Assert.Equal(new[] { "Cursor: free visible" }, shows[1]);
+            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[2]);
+            Assert.Equal(3f, Camera(shows[3]).cam[4]);
+        }
+
+        [Fact]
+        public void B13_TeamBattleShowsTeammatesNamesAndOthersAsEnemies()
+        {
+            // Bea moves to Ana's team A (her client's team button); Cid stays in team B.
+            string[][] shows = Shows(HostRun.Run(Battle(@"
+                remote join Bea
+                remote join Cid
+                wait 1
+                remote team Bea A", false) + @"
+                remote spawn Bea Mage 3 0 3
+                remote spawn Cid Mage -3 0 3
+                wait 0.2
+                show Mage(Clone)[0]
+                show Mage(Clone)[1]
+                quit"));
+            Assert.Contains("Mage(Clone)[0]/PlayerName: Text \"Bea\"", shows[0]);
+            Assert.Contains("Mage(Clone)[0]/MiniMapIcons/Teammate: Image sprite=MiniMap Teammate fill=1.00 enabled", shows[0]);
+            Assert.DoesNotContain(shows[0], l => l.Contains("MiniMapIcons/Enemy") || l.Contains("MiniMapIcons/Self"));
+            Assert.Contains("Mage(Clone)[1]/MiniMapIcons/Enemy: Image sprite=MiniMap Enemy fill=1.00 enabled", shows[1]);
+            Assert.Contains("Mage(Clone)[1]/PlayerName: Text \"\"", shows[1]);
         }
     }
 }
