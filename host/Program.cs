@@ -28,6 +28,11 @@ namespace Com.Teltara.MagicaeMundi.Host
             Steam = args.Contains("--steam");
             Mobile = args.Contains("--mobile");
             string script = args.FirstOrDefault(a => !a.StartsWith("--"));
+            string seed = args.FirstOrDefault(a => a.StartsWith("--seed="));
+            if (seed != null)
+            {
+                UnityEngine.Random.InitState(int.Parse(seed.Substring(7)));
+            }
             TextReader input = script != null ? new StreamReader(script) : Console.In;
 
             Engine.OnQuit = () => quit = true;

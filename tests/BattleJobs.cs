@@ -10,6 +10,10 @@ namespace Com.Teltara.MagicaeMundi.Tests
 {
     public class BattleJobs
     {
+        // A fixed seed repeats the draws (spawn spots among them), so the robot starts apart from Ana, where it
+        // chases and swings; the tests still say what holds when it draws her spot.
+        static readonly string[] Seed = { "--seed=1" };
+
         // The scene's spawn positions, as `show` prints a character standing on one.
         static readonly string[] Spawns = { "0.00 0.00 2.50", "2.38 0.00 0.77", "1.47 0.00 -2.02", "-1.47 0.00 -2.02", "-2.38 0.00 0.77" };
 
@@ -202,7 +206,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 wait 2
                 show
                 wait 8.5
-                show", robots: 1));
+                show", robots: 1, options: Seed));
             string bot = Bot(shows[0]), me = "Mage(Clone)";
 
             // It found Ana and heals first; its heal waits 10 s on its power bar.
@@ -242,7 +246,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 send Golem(Clone) SetSwordActive
                 send Wolf(Clone) SetSwordActive
                 wait 3
-                show", robots: 1));
+                show", robots: 1, options: Seed));
             string bot = Bot(shows[0]), me = "Mage(Clone)";
             string creature = Regex.Match(string.Join("\n", shows[2]), @"(Golem|Wolf)\(Clone\)").Value;
             bool apart = At(shows[0], bot) != At(shows[0], me);
@@ -279,7 +283,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 click Mage(Clone)/MobileControls/FireButton
                 send Mage(Clone) DoIfDeath
                 wait 1
-                show MainCanvas/BattleResultsCanvas/Results", robots: 1, options: new[] { "--mobile" });
+                show MainCanvas/BattleResultsCanvas/Results", robots: 1, options: new[] { "--mobile", Seed[0] });
             string[][] shows = Shows(output);
             string bot = Bot(shows[0]), me = "Mage(Clone)";
             bool apart = At(shows[0], bot) != At(shows[0], me);

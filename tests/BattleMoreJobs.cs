@@ -64,7 +64,8 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 send WarriorBot(Clone) SpawnAndThrowPower 5
                 send Golem(Clone)[{i}] SetSwordActive
                 send Wolf(Clone)[{i}] SetSwordActive"));
-            // Another client's sword strikes the first creature: its hit arrives as the health RPC, first 40, then 60.
+            // The seed repeats the draws, so the robot doesn't start on Ana's spot, where a creature that went for it would hit
+            // her too. Another client's sword strikes the first creature: its hit arrives as the health RPC, first 40, then 60.
             string[][] shows = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
                 wait 4
                 show
@@ -77,7 +78,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show
                 wait 15
                 show
-                quit"));
+                quit", null, "--seed=1"));
             string creature = shows[0].Any(l => l.StartsWith("Golem(Clone)")) ? "Golem(Clone)" : "Wolf(Clone)";
             string first = creature + "[0]";
             Assert.Equal(5, shows[0].Count(l => l.StartsWith(creature + "[") && l.Contains(": at ")));

@@ -189,7 +189,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random rng = new System.Random();
+        static System.Random rng = new System.Random();
+
+        /// <summary>Starts the sequence again from a seed, so a run can be repeated.</summary>
+        public static void InitState(int seed) { rng = new System.Random(seed); }
 
         /// <summary>The maximum is exclusive, and a range with max &lt;= min gives min.</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
