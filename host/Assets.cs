@@ -155,19 +155,28 @@ namespace Com.Teltara.MagicaeMundi.Host
             return go;
         }
 
-        /// <summary>A summoned creature that runs to an enemy and strikes it.</summary>
-        static GameObject Creature(string name)
+        /// <summary>A networked body that walks on its own: view, animator, agent and capsule.</summary>
+        static GameObject Walker(string name, string tag, int layer)
         {
             GameObject go = Engine.NewPrefab(name);
-            go.tag = "Invocation";
-            go.layer = InvocationLayer;
-            PhotonView view = Build.On<PhotonView>(go);
-            Animator anim = Build.On<Animator>(go);
-            anim.runtimeAnimatorController = Controller(name + " Controller");
+            go.tag = tag;
+            go.layer = layer;
+            Build.On<PhotonView>(go);
+            Build.On<Animator>(go).runtimeAnimatorController = Controller(name + " Controller");
             NavMeshAgent agent = Build.On<NavMeshAgent>(go);
             agent.speed = 3.5f;
             agent.stoppingDistance = 1.5f;
             Body(go);
+            return go;
+        }
+
+        /// <summary>A summoned creature that runs to an enemy and strikes it.</summary>
+        static GameObject Creature(string name)
+        {
+            GameObject go = Walker(name, "Invocation", InvocationLayer);
+            PhotonView view = go.GetComponent<PhotonView>();
+            Animator anim = go.GetComponent<Animator>();
+            NavMeshAgent agent = go.GetComponent<NavMeshAgent>();
             GameObject blade = Build.Child(go, "Sword");
             blade.transform.localPosition = new Vector3(0.3f, 1, 0.5f);
             SwordCheckCollision sword = AddBlade(blade);
@@ -319,16 +328,10 @@ namespace Com.Teltara.MagicaeMundi.Host
         /// <summary>A robot: walks to its target and uses the spell book's powers on it.</summary>
         static GameObject Bot(string name)
         {
-            GameObject go = Engine.NewPrefab(name);
-            go.tag = "BOT_Enemy";
-            go.layer = BotLayer;
-            PhotonView view = Build.On<PhotonView>(go);
-            Animator anim = Build.On<Animator>(go);
-            anim.runtimeAnimatorController = Controller(name + " Controller");
-            NavMeshAgent agent = Build.On<NavMeshAgent>(go);
-            agent.speed = 3.5f;
-            agent.stoppingDistance = 1.5f;
-            Body(go);
+            GameObject go = Walker(name, "BOT_Enemy", BotLayer);
+            PhotonView view = go.GetComponent<PhotonView>();
+            Animator anim = go.GetComponent<Animator>();
+            NavMeshAgent agent = go.GetComponent<NavMeshAgent>();
             Transform aiming = Build.Child(go, "BOTAiming").transform;
             aiming.localPosition = new Vector3(0, 1.5f, 0);
             GameObject[] spawnPoints =
