@@ -41,12 +41,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 " + script + "\nquit", null, options);
         }
 
-        /// <summary>What each `show` printed, in order.</summary>
-        static string[][] Shows(string output)
-        {
-            return output.Replace("\r", "").Split("\n> ").Where(b => b.StartsWith("show")).Select(b => b.Split('\n').Skip(1).Where(l => l != "").ToArray()).ToArray();
-        }
-
         static string Line(string[] lines, string start)
         {
             return lines.SingleOrDefault(l => l.StartsWith(start));
@@ -93,7 +87,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show MainCanvas/BattleResultsCanvas/Results
                 release Tab
                 show MainCanvas", robots: 2, character: 1, scenario: 1, room: "remote join Bob");
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
 
             // The picked scenario and character; Ana's Warrior stands on a spawn position and sees through the battle's profile.
             Assert.Equal("Scene: Scenario 2", shows[0].Single());
@@ -121,7 +115,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B2_KeysPickPowerFireAttacksAndCoolsDown()
         {
-            string[][] shows = Shows(Battle(@"
+            string[][] shows = HostRun.Shows(Battle(@"
                 press 3
                 press Fire1
                 show Mage(Clone)
@@ -159,7 +153,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B2_MobileFiresWithTheButtonOnly()
         {
-            string[][] shows = Shows(Battle(@"
+            string[][] shows = HostRun.Shows(Battle(@"
                 press 2
                 press Fire1
                 show Mage(Clone)
@@ -174,7 +168,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B3_EnergyDropsToNoLessThanZeroAndComesBack()
         {
-            string[][] shows = Shows(Battle(@"
+            string[][] shows = HostRun.Shows(Battle(@"
                 send Mage(Clone) LessEnergy 30
                 show Mage(Clone)/HUD/Energy
                 wait 4
@@ -194,7 +188,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B4_BotHealsFirstThrowsSpellsChasesAndSwings()
         {
-            string[][] shows = Shows(Battle(@"
+            string[][] shows = HostRun.Shows(Battle(@"
                 show
                 Bot SpawnAndThrowPower 1
                 Bot SpawnPowerToLoadItBeforeThrow 2
@@ -236,7 +230,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B5_SwordsHurtPlayersBotsAndCreaturesButNotTheirOwner()
         {
-            string[][] shows = Shows(Battle(@"
+            string[][] shows = HostRun.Shows(Battle(@"
                 Bot WeaponPowerStart
                 Bot End_Power
                 show
@@ -284,7 +278,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 send Mage(Clone) DoIfDeath
                 wait 1
                 show MainCanvas/BattleResultsCanvas/Results", robots: 1, options: new[] { "--mobile", Seed[0] });
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
             string bot = Bot(shows[0]), me = "Mage(Clone)";
             bool apart = At(shows[0], bot) != At(shows[0], me);
 

@@ -35,12 +35,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 ";
         }
 
-        /// <summary>What each `show` printed, in order.</summary>
-        static string[][] Shows(string output)
-        {
-            return output.Replace("\r", "").Split("\n> ").Where(b => b.StartsWith("show")).Select(b => b.Split('\n').Skip(1).Where(l => l != "").ToArray()).ToArray();
-        }
-
         /// <summary>The menu at the front: MainCanvas's last child printed.</summary>
         static string Front(string[] lines)
         {
@@ -66,7 +60,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 send Wolf(Clone)[{i}] SetSwordActive"));
             // The seed repeats the draws, so the robot doesn't start on Ana's spot, where a creature that went for it would hit
             // her too. Another client's sword strikes the first creature: its hit arrives as the health RPC, first 40, then 60.
-            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
                 wait 4
                 show
                 send Golem(Clone)[0] RPC_DecreaseHealth 40
@@ -100,7 +94,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void B8_WinAfterTheLastBotDiesOrTheOtherTeamLeaves()
         {
             // Solo: the robot's death animation ends; 5 s later Ana, alone, wins and the match is left.
-            string[][] solo = Shows(HostRun.Run(Battle("click MainCanvas/CurrentRoomCanvas/AddRobotButton") + @"
+            string[][] solo = HostRun.Shows(HostRun.Run(Battle("click MainCanvas/CurrentRoomCanvas/AddRobotButton") + @"
                 send MageBot(Clone) OnDeath
                 send WarriorBot(Clone) OnDeath
                 wait 4.8
@@ -115,7 +109,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains("MainCanvas/BattleResultsCanvas/battleResultsMessageText: Text \"You Win!\"", solo[2]);
 
             // Teams: Bea (team B) leaves while Cid stays: no win; Cid leaves too: Ana's team wins.
-            string[][] teams = Shows(HostRun.Run(Battle("remote join Bea\nremote join Cid", false) + @"
+            string[][] teams = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nremote join Cid", false) + @"
                 remote leave Bea
                 wait 5.5
                 show Scene
@@ -136,7 +130,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             const string robotDies = "send MageBot(Clone) OnDeath\nsend WarriorBot(Clone) OnDeath", beaLeaves = "remote leave Bea";
             foreach (var (first, second) in new[] { (robotDies, beaLeaves), (beaLeaves, robotDies) })
             {
-                string[][] shows = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + first + @"
+                string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + first + @"
                     wait 5.5
                     show Scene
                     " + second + @"
@@ -153,7 +147,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B9_LeaveMatchShowsResultsInTheLobbyAndExitShowsTheLobby()
         {
-            string[][] shows = Shows(HostRun.Run(Battle() + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle() + @"
                 press Pause
                 click Warrior(Clone)/OptionsPanel/LeaveMatchButton
                 wait 1
@@ -177,7 +171,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void B10_PauseResumeInGameSlidersAndTabResults()
         {
             // Bea plays too, once her client has loaded the scene.
-            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea") + @"
                 remote loaded Bea
                 press Pause
                 press Fire1
@@ -224,7 +218,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void B12_FootstepsByGroundJumpSwooshAndGrunts()
         {
             // Ana stands on the grass; Bea's two Mages on the sand (x 20) and in the water (x -20).
-            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea") + @"
                 remote spawn Bea Mage 20 0 0
                 remote spawn Bea Mage -20 0 0
                 wait 0.2
@@ -275,7 +269,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         {
             // Bea's Mages stand 1.2 behind every spawn position, so one blocks the view behind Ana.
             string blockers = string.Concat(new[] { "0 0 1.2", "2.38 0 -0.53", "1.47 0 -3.32", "-1.47 0 -3.32", "-2.38 0 -0.53" }.Select(p => "remote spawn Bea Mage " + p + "\n"));
-            string[][] shows = Shows(HostRun.Run(Battle("remote join Bea") + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea") + @"
                 show Warrior(Clone)
                 " + blockers + @"
                 wait 1
@@ -307,7 +301,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Equal(6 + 16 * 6, Camera(shows[5]).cam[4]);
 
             // Mobile: a drag on the touch field turns it (30 across = 12 degrees), the mouse does not.
-            string[][] mobile = Shows(HostRun.Run(Battle() + @"
+            string[][] mobile = HostRun.Shows(HostRun.Run(Battle() + @"
                 axis Mouse X 1
                 axis Mouse X 0
                 mouse 100 100
@@ -324,7 +318,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 send WarriorBot(Clone) SpawnAndThrowPower 5
                 send Golem(Clone)[{i}] SetSwordActive
                 send Wolf(Clone)[{i}] SetSwordActive"));
-            string[][] dead = Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
+            string[][] dead = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
                 wait 4
                 show Warrior(Clone)
                 axis Mouse X 1
@@ -339,7 +333,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B10_PauseFreesTheCursorAndCameraSpeedReachesTheCamera()
         {
-            string[][] shows = Shows(HostRun.Run(Battle() + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle() + @"
                 show Cursor
                 press Pause
                 show Cursor
@@ -360,7 +354,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void B13_TeamBattleShowsTeammatesNamesAndOthersAsEnemies()
         {
             // Bea moves to Ana's team A (her client's team button); Cid stays in team B.
-            string[][] shows = Shows(HostRun.Run(Battle(@"
+            string[][] shows = HostRun.Shows(HostRun.Run(Battle(@"
                 remote join Bea
                 remote join Cid
                 wait 1

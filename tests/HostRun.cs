@@ -43,10 +43,16 @@ namespace Com.Teltara.MagicaeMundi.Tests
             }
         }
 
-        /// <summary>The lines of `show` output for exactly this path and its descendants.</summary>
-        public static string[] Lines(string output, string path)
+        /// <summary>What each `show` printed, in order.</summary>
+        public static string[][] Shows(string output)
         {
-            return output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l == path || l.StartsWith(path + ":") || l.StartsWith(path + "/")).ToArray();
+            return output.Replace("\r", "").Split("\n> ").Where(b => b.StartsWith("show")).Select(b => b.Split('\n').Skip(1).Where(l => l != "").ToArray()).ToArray();
+        }
+
+        /// <summary>The lines printed by each run of the command `command` (e.g. "show Screen").</summary>
+        public static string[][] Shows(string output, string command)
+        {
+            return output.Split("> " + command + "\n").Skip(1).Select(b => b.Split('\n').TakeWhile(l => l != "" && !l.StartsWith("> ")).ToArray()).ToArray();
         }
     }
 }

@@ -11,16 +11,10 @@ namespace Com.Teltara.MagicaeMundi.Tests
     {
         const string Audio = "Managers/Audio";
 
-        /// <summary>The lines printed by each run of the command `command` (e.g. "show Screen").</summary>
-        static string[][] Shows(string output, string command)
-        {
-            return output.Split("> " + command + "\n").Skip(1).Select(b => b.Split('\n').TakeWhile(l => l != "" && !l.StartsWith("> ")).ToArray()).ToArray();
-        }
-
         /// <summary>The menu at the front (the last child of ControlPanel printed) after each `show ControlPanel`.</summary>
         static string[] Fronts(string output)
         {
-            return Shows(output, "show ControlPanel").Select(b => b.Last(l => l.StartsWith("ControlPanel/") && !l.Substring(13).Contains('/') && !l.Contains(':'))).ToArray();
+            return HostRun.Shows(output, "show ControlPanel").Select(b => b.Last(l => l.StartsWith("ControlPanel/") && !l.Substring(13).Contains('/') && !l.Contains(':'))).ToArray();
         }
 
         /// <summary>What the host printed after the command starting with `command`, up to the next click, send or quit.</summary>
@@ -83,7 +77,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 Assert.Equal("ControlPanel/MainMenu", fronts[i]);
             }
 
-            Assert.Equal("ControlPanel/Settings/Resolution_CustomText: Dropdown \"1280x720\"", Shows(output, "show ControlPanel/Settings/Resolution_CustomText")[0][0]);
+            Assert.Equal("ControlPanel/Settings/Resolution_CustomText: Dropdown \"1280x720\"", HostRun.Shows(output, "show ControlPanel/Settings/Resolution_CustomText")[0][0]);
             Assert.Equal(After(output, "click ControlPanel/Language/JapaneseButton"), After(output, "send Managers SetLanguage xx"));
         }
 
@@ -130,7 +124,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 click ControlPanel/PlayOnline/BackButton
                 show ControlPanel
                 quit");
-            Assert.Equal(new[] { "ControlPanel" }, Shows(output, "show ControlPanel").Single());
+            Assert.Equal(new[] { "ControlPanel" }, HostRun.Shows(output, "show ControlPanel").Single());
         }
 
         [Fact]
@@ -173,9 +167,9 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains("ControlPanel/Settings/fullScreenToggle: Toggle " + (Screen.fullScreen ? "on" : "off"), output);
             Assert.Contains("ControlPanel/Settings/Resolution_CustomText: Dropdown \"" + current.width + "x" + current.height + "\"", output);
             string list = "ControlPanel/Settings/Resolution_CustomText/ResolutionList/ResolutionItem(Clone)";
-            Assert.Equal(modes.Select((m, i) => list + "[" + i + "]: Item \"" + m.width + "x" + m.height + "\""), Shows(output, "show ControlPanel/Settings")[0].Where(l => l.Contains(": Item ") && l.StartsWith(list)));
+            Assert.Equal(modes.Select((m, i) => list + "[" + i + "]: Item \"" + m.width + "x" + m.height + "\""), HostRun.Shows(output, "show ControlPanel/Settings")[0].Where(l => l.Contains(": Item ") && l.StartsWith(list)));
             Assert.Equal(new[] { "Screen: " + current.width + "x" + current.height + " windowed quality=Fantastic", "Screen: " + modes[0].width + "x" + modes[0].height + " windowed quality=Good" },
-                Shows(output, "show Screen").Select(b => b.Single()));
+                HostRun.Shows(output, "show Screen").Select(b => b.Single()));
         }
 
         [Fact]
@@ -199,7 +193,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains(mixed, first);
             string next = HostRun.Run("show ControlPanel/VolumeSettings\nshow Mixer\nquit", prefs);
             Assert.Equal(new[] { "cameraSpeedSlider: Slider 8", "musicVolumeSlider: Slider -20", "interfaceVolumeSlider: Slider -30", "effectsVolumeSlider: Slider -40" },
-                Shows(next, "show ControlPanel/VolumeSettings")[0].Where(l => l.Contains(": Slider ")).Select(l => l.Substring("ControlPanel/VolumeSettings/".Length)));
+                HostRun.Shows(next, "show ControlPanel/VolumeSettings")[0].Where(l => l.Contains(": Slider ")).Select(l => l.Substring("ControlPanel/VolumeSettings/".Length)));
             Assert.Contains(mixed, next);
         }
 
@@ -225,7 +219,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 wait 1
                 show Managers/Audio
                 quit");
-            string[] playing = Shows(output, "show " + Audio).Select(b => string.Join(",", b.Where(l => l.Contains(": AudioSource playing")).Select(l => l.Split(':')[0].Substring(Audio.Length + 1)))).ToArray();
+            string[] playing = HostRun.Shows(output, "show " + Audio).Select(b => string.Join(",", b.Where(l => l.Contains(": AudioSource playing")).Select(l => l.Split(':')[0].Substring(Audio.Length + 1)))).ToArray();
             Assert.Equal(new[] { "MenuMusic", "LobbyMusic", "MenuMusic", "" }, playing);
         }
     }

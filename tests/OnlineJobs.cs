@@ -18,12 +18,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
         const string Note = "MainCanvas/MainNotificationCanvas/Notification";
         const string Create = "click " + LC + "/CreateRoomButton\nclick " + SC + "/StartButton\nwait 0.1\n";
 
-        /// <summary>The lines printed by each run of `command`.</summary>
-        static string[][] Shows(string output, string command)
-        {
-            return output.Split("> " + command + "\n").Skip(1).Select(b => b.Split('\n').TakeWhile(l => l != "" && !l.StartsWith("> ")).ToArray()).ToArray();
-        }
-
         /// <summary>The active children of path printed in a block, in sibling order.</summary>
         static string[] Children(string[] block, string path)
         {
@@ -33,7 +27,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         /// <summary>The front menu (the last child of MainCanvas) after each `show MainCanvas`.</summary>
         static string[] Fronts(string output)
         {
-            return Shows(output, "show MainCanvas").Select(b => Children(b, "MainCanvas").Last()).ToArray();
+            return HostRun.Shows(output, "show MainCanvas").Select(b => Children(b, "MainCanvas").Last()).ToArray();
         }
 
         static string Behind(string[] block)
@@ -75,7 +69,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show ControlPanel/PlayOnline/SelectRegion_CustomText
                 click ControlPanel/PlayOnline/PlayButton
                 quit");
-            string[][] lists = Shows(output, "show " + Regions);
+            string[][] lists = HostRun.Shows(output, "show " + Regions);
             Assert.Equal(RegionWords(Words("Spanish")), Texts(lists[0], null, "Item"));
             string[] english = RegionWords(Words());
             Assert.Equal(english, Texts(lists[1], null, "Item"));
@@ -108,7 +102,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             string[] connections = output.Split('\n').Where(l => l.StartsWith("log: Connected to the master server of region ")).Select(l => l.Substring(46).Split(',')[0]).ToArray();
             Assert.Equal(new[] { "eu (best region)", "au" }, connections);
             // The results' ping column reads the player's "Ping" property.
-            string ping = Texts(Shows(output, "show MainCanvas/BattleResultsCanvas/Results")[0], "playerPing").Single();
+            string ping = Texts(HostRun.Shows(output, "show MainCanvas/BattleResultsCanvas/Results")[0], "playerPing").Single();
             Assert.True(int.Parse(ping) > 0, ping);
         }
 
@@ -125,7 +119,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             // The server stand-in refuses a Steam sign-in without a "ticket" of hex digits.
             Assert.Contains("log: Connected to the master server of region kr, authentication: Steam.", output);
             Assert.DoesNotContain("log: PRINT", output);
-            Assert.Equal("Player: " + Environment.UserName, Texts(Shows(output, "show MainCanvas/CurrentRoomCanvas/Players")[0], "playerName").Single());
+            Assert.Equal("Player: " + Environment.UserName, Texts(HostRun.Shows(output, "show MainCanvas/CurrentRoomCanvas/Players")[0], "playerName").Single());
         }
 
         [Fact]
@@ -143,7 +137,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 wait 0.1
                 show MainCanvas
                 quit");
-            string[][] lobby = Shows(output, "show MainCanvas/LobbyCanvas");
+            string[][] lobby = HostRun.Shows(output, "show MainCanvas/LobbyCanvas");
             Assert.True(int.Parse(Texts(lobby[0], "pingText").Single()) > 0);
             Assert.Equal(new[] { "1", "1", "1" }, lobby.Select(b => Texts(b, "playersAvaiableNumber").Single()));
             Assert.Equal(new[] { "0", "0", "2" }, lobby.Select(b => Texts(b, "playersInRoomNumber").Single()));
@@ -168,7 +162,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote leave Bob
                 show {Rows}
                 quit");
-            string[][] lists = Shows(output, "show " + Rows);
+            string[][] lists = HostRun.Shows(output, "show " + Rows);
             Assert.Equal(new[] { "Vault", "Mine" }, Texts(lists[0], "_roomNameText"));
             Assert.Equal(new[] { "1 / 3", "2 / 5" }, Texts(lists[0], "countPlayersText"));
             Assert.Equal("Scenario 2", Texts(lists[0], "mapTextLabel")[0]);
@@ -201,9 +195,9 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show {Scenes}
                 quit");
             string[] scenarios = { "Green Valley", "Sunset Dunes" };
-            Assert.All(Shows(output, "show " + Scenes), b => Assert.Equal(scenarios, Texts(b, null, "Item")));
-            Assert.Equal(3, Shows(output, "show " + Scenes).Length);
-            Assert.Equal(new[] { "Scenario 2", "Scenario 1" }, Shows(output, "show MainCanvas/CurrentRoomCanvas/mapTextLabel").Select(b => Texts(b, "mapTextLabel").Single()));
+            Assert.All(HostRun.Shows(output, "show " + Scenes), b => Assert.Equal(scenarios, Texts(b, null, "Item")));
+            Assert.Equal(3, HostRun.Shows(output, "show " + Scenes).Length);
+            Assert.Equal(new[] { "Scenario 2", "Scenario 1" }, HostRun.Shows(output, "show MainCanvas/CurrentRoomCanvas/mapTextLabel").Select(b => Texts(b, "mapTextLabel").Single()));
         }
 
         [Fact]
@@ -227,7 +221,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 {Create}
                 show MainCanvas
                 quit");
-            string[][] shows = Shows(output, "show MainCanvas");
+            string[][] shows = HostRun.Shows(output, "show MainCanvas");
             Assert.Equal(new[] { "MainNotificationCanvas", "CurrentRoomWithTwoTeamsCanvas", "CurrentRoomCanvas" }, Fronts(output));
             Assert.Equal(Words().var_52_Notification_32766_Title, Texts(shows[0], "Title").Single());
             Assert.Equal("LobbyCanvas", Behind(shows[0]));
@@ -264,15 +258,15 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show MainCanvas/CurrentRoomCanvas
                 quit");
             GameWords words = Words();
-            string[][] notes = Shows(output, "show " + Note);
+            string[][] notes = HostRun.Shows(output, "show " + Note);
             Assert.Equal(words.var_54_Notification_32764_Title, Texts(notes[0], "Title").Single());
             Assert.Equal(words.var_56_Notification_32765_Title, Texts(notes[1], "Title").Single());
             // The open row leads to the character choice; Arena closes before Start, so the join is refused.
             Assert.Equal(new[] { "SelectCharacter", "MainNotificationCanvas" }, Fronts(output));
-            string[] refused = Shows(output, "show MainCanvas")[1];
+            string[] refused = HostRun.Shows(output, "show MainCanvas")[1];
             Assert.Equal(words.var_54_Notification_32764_Title, Texts(refused, "Title").Single());
             Assert.Equal("LobbyCanvas", Behind(refused));
-            string[] room = Shows(output, "show " + RC)[0];
+            string[] room = HostRun.Shows(output, "show " + RC)[0];
             Assert.Equal(new[] { "Hall" }, Texts(room, "roomNameTitle"));
             Assert.Equal(new[] { "2 / 4" }, Texts(room, "countPlayersText"));
         }
@@ -294,8 +288,8 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 {Create}
                 show {RC}/roomNameTitle
                 quit");
-            Assert.Equal(new[] { "Mage", "Warrior" }, Texts(Shows(output, "show MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList")[0], null, "Item"));
-            string[] spot = Shows(output, "show Managers/CharacterPreviewSpot")[0];
+            Assert.Equal(new[] { "Mage", "Warrior" }, Texts(HostRun.Shows(output, "show MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList")[0], null, "Item"));
+            string[] spot = HostRun.Shows(output, "show Managers/CharacterPreviewSpot")[0];
             Assert.Equal(new[] { "Warrior(Clone)" }, Children(spot, "Managers/CharacterPreviewSpot"));
             Assert.Equal("LobbyCanvas", Fronts(output).Single());
             // Back forgot Arena: Start creates the new room instead of joining.
@@ -317,7 +311,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 quit");
             Assert.Equal(new[] { "SpellBookCanvas", "LobbyCanvas" }, Fronts(output));
             string[] categories = { "weaponSpells", "basicSpells", "superSpells", "basicShields", "healingSpells", "advancedShields" };
-            string[] book = Shows(output, "show MainCanvas")[0];
+            string[] book = HostRun.Shows(output, "show MainCanvas")[0];
             string Slot(string[] b, int i) => b.Single(l => l.StartsWith("MainCanvas/SpellBookCanvas/SelectedSpells/Slot" + (i + 1) + ": Image sprite=")).Split('=')[1].Replace(" fill", "");
             for (int i = 0; i < 6; i++)
             {
@@ -326,7 +320,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 Assert.Contains(Slot(book, i), spells);
             }
             // Each click takes its category's slot only, and fills the info panel.
-            foreach ((string[] after, string spell) in Shows(output, "show MainCanvas/SpellBookCanvas").Zip(new[] { "Fireball", "Ice Shard" }))
+            foreach ((string[] after, string spell) in HostRun.Shows(output, "show MainCanvas/SpellBookCanvas").Zip(new[] { "Fireball", "Ice Shard" }))
             {
                 Assert.Equal(new[] { Slot(book, 0), spell, Slot(book, 2), Slot(book, 3), Slot(book, 4), Slot(book, 5) }, Enumerable.Range(0, 6).Select(i => Slot(after, i)));
                 Assert.Contains("MainCanvas/SpellBookCanvas/InfoPanel/spell_infoPanel_image: Image sprite=" + spell + " fill=1.00 enabled", after);

@@ -35,12 +35,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
             wait 1
             ";
 
-        /// <summary>What each `show` printed, in order.</summary>
-        static string[][] Shows(string output)
-        {
-            return output.Replace("\r", "").Split("\n> ").Where(b => b.StartsWith("show")).Select(b => b.Split('\n').Skip(1).Where(l => l != "").ToArray()).ToArray();
-        }
-
         /// <summary>The texts of the lines that end in `field: Text "..."`, in order.</summary>
         static string[] Texts(string[] lines, string field)
         {
@@ -56,7 +50,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void R1_SoloRoomListsPlayersAndFollowsJoinsAndLeaves()
         {
-            string[][] shows = Shows(HostRun.Run(Online + "remote room Den 3 open solo Scenario 2" + JoinDen + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Online + "remote room Den 3 open solo Scenario 2" + JoinDen + @"
                 show MainCanvas
                 remote join Bob
                 wait 0.5
@@ -86,7 +80,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void R2_RobotsUpToTheLimitWithNumbersNeverReused()
         {
             string add = "click " + Room + "/AddRobotButton\n";
-            string[][] shows = Shows(HostRun.Run(Online + Create + string.Concat(Enumerable.Repeat(add, 5)) + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Online + Create + string.Concat(Enumerable.Repeat(add, 5)) + @"
                 show Managers/Audio/RobotLimitSound
                 " + add + @"
                 show Managers/Audio/RobotLimitSound
@@ -106,7 +100,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         public void R2_MobileRobotLimitIsLower()
         {
             string add = "click " + Room + "/AddRobotButton\n";
-            string[][] shows = Shows(HostRun.Run(Online + Create + add + add + add + "show Managers/Audio/RobotLimitSound\n" + add + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Online + Create + add + add + add + "show Managers/Audio/RobotLimitSound\n" + add + @"
                 show Managers/Audio/RobotLimitSound
                 show " + Room + @"/Players
                 quit", null, "--mobile"));
@@ -128,7 +122,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show " + Room + @"
                 remote rooms
                 quit");
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
             Assert.Equal(new[] { "Player: Ann", "Player: Bob", "Player: Cy" }, Texts(shows[0], "playerName"));
             // A kick button on the others' rows, not on the master's own.
             Assert.DoesNotContain(Room + "/Players/PlayerListing(Clone)[0]/kickPlayerButton: Button", shows[0]);
@@ -164,7 +158,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote rooms
                 remote join Fay
                 quit");
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
             Assert.Contains("enabled", shows[0].Single());
             Assert.Contains("> remote join Dan\nremote join: refused", output);
             Assert.Contains("disabled", shows[1].Single());
@@ -201,7 +195,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show Scene
                 remote rooms
                 quit");
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
             // Ann can't leave team A alone; going to A while in A changes nothing.
             Assert.Contains("stopped", shows[0].Single());
             Assert.Contains("playing", shows[1].Single());
@@ -221,7 +215,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void R6_MasterLeavingMakesOthersLeave()
         {
-            string[][] shows = Shows(HostRun.Run(Online + "remote room Den 3 open solo" + JoinDen + @"
+            string[][] shows = HostRun.Shows(HostRun.Run(Online + "remote room Den 3 open solo" + JoinDen + @"
                 remote join Bob
                 remote leave Master
                 wait 2
@@ -249,7 +243,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 wait 2
                 show MainCanvas
                 quit");
-            string[][] shows = Shows(output);
+            string[][] shows = HostRun.Shows(output);
             Assert.Equal(new[] { "Den", "Scenario 1", "2 / 3" }, new[] { "roomNameTitle", "mapTextLabel", "countPlayersText" }.Select(f => Texts(shows[0], f).Single()));
             Assert.Contains(Room + "/lockIconImage: Image fill=1.00 disabled", shows[0]);
             Assert.Equal(new[] { "Duo", "Scenario 2", "2 / 4" }, new[] { "roomNameTitle", "mapTextLabel", "countPlayersText" }.Select(f => Texts(shows[1], f).Single()));
