@@ -27,15 +27,7 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 
-        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-
-        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-
         public void SendMessage(string methodName, object value = null) { m_GameObject.SendMessage(methodName, value); }
-
-        public bool CompareTag(string value) { return m_GameObject.tag == value; }
     }
 
     public class Behaviour : Component
@@ -65,8 +57,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool isActiveAndEnabled { get { return m_Enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -82,11 +72,6 @@ namespace UnityEngine
             {
                 routine.done = true;
             }
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this);
         }
 
         public static void print(object message)
@@ -126,7 +111,6 @@ namespace UnityEngine
     {
         public static float time { get { return (float)Engine.time; } }
         public static float deltaTime { get { return Engine.FrameTime; } }
-        public static int frameCount { get { return Engine.frameCount; } }
     }
 
     public static class Debug

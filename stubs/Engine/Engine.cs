@@ -49,8 +49,6 @@ namespace UnityEngine
 
         internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
 
-        internal static int RootIndex(GameObject go) { return roots.IndexOf(go); }
-
         internal static void MoveRoot(GameObject go, bool first)
         {
             if (roots.Remove(go))

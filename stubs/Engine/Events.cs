@@ -41,8 +41,6 @@ namespace UnityEngine.Events
             runtime.Clear();
         }
 
-        public int GetPersistentEventCount() { return persistent.Count; }
-
         internal void AddPersistent(Object target, Delegate call)
         {
             persistent.Add(new PersistentCall { target = target, call = call });
@@ -63,8 +61,6 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction call) { runtime.Add(call); }
 
-        public void RemoveListener(UnityAction call) { runtime.Remove(call); }
-
         public void Invoke()
         {
             foreach (PersistentCall pc in persistent.ToArray())
@@ -84,8 +80,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { runtime.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { runtime.Remove(call); }
 
         /// <summary>Host wiring: a persistent call that receives the event's argument.</summary>
         public void AddPersistentListener(Object target, Action<Object, T0> call)

@@ -129,12 +129,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : default(T);
-        }
-
         /// <summary>Calls the method on every behaviour of this object that has it.</summary>
         public void SendMessage(string methodName, object value = null)
         {
@@ -147,8 +141,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool CompareTag(string value) { return tag == value; }
 
         /// <summary>True for prefabs and their children: they never wake or update.</summary>
         internal bool IsAssetObject

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public static class Gizmos
     {
-        public static Color color { get; set; } = Color.white;
+        public static Color color { get; set; }
 
         public static void DrawSphere(Vector3 center, float radius)
         {

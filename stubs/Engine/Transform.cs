@@ -50,21 +50,9 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
-
-        public int GetSiblingIndex() { return m_Parent == null ? Engine.RootIndex(gameObject) : m_Parent.children.IndexOf(this); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -162,8 +150,6 @@ namespace UnityEngine
         public void LookAt(Transform target) { LookAt(target.position); }
 
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-
-        public void Translate(Vector3 translation) { position += rotation * translation; }
 
         /// <summary>Children in sibling order; a snapshot, so destroying while looping is safe.</summary>
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }

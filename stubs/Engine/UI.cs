@@ -82,16 +82,6 @@ namespace UnityEngine.UI
             }
         }
 
-        /// <summary>Sets the text without raising onValueChanged (for scene building).</summary>
-        public void SetTextWithoutNotify(string input)
-        {
-            m_Text = input ?? "";
-            if (m_TextComponent != null)
-            {
-                m_TextComponent.text = m_Text;
-            }
-        }
-
         public Text textComponent
         {
             get { return m_TextComponent; }

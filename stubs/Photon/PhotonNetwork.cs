@@ -67,16 +67,6 @@ public static class PhotonNetwork
         Init();
     }
 
-    /// <summary>Forgets every connection, room, view and queued answer (for tests in one process).</summary>
-    public static void Reset()
-    {
-        Engine.BeforeFrame -= Dispatch;
-        Engine.BeforeFrame += Dispatch;
-        PhotonServer.Reset();
-        PhotonView.ClearRegistry();
-        Init();
-    }
-
     static void Init()
     {
         state = State.Disconnected;
@@ -140,11 +130,6 @@ public static class PhotonNetwork
     public static bool inRoom { get { return player.room != null; } }
 
     public static bool isMasterClient { get { return player.IsMasterClient; } }
-
-    public static PhotonPlayer masterClient
-    {
-        get { return room == null ? null : room.players.Find(p => p.ID == room.masterId); }
-    }
 
     /// <summary>The players of the current room by ID, the local one included.</summary>
     public static PhotonPlayer[] playerList
@@ -577,10 +562,6 @@ public static class PhotonNetwork
                 templates[i].viewID = savedIds[i];
                 templates[i].ownerId = savedOwners[i];
             }
-        }
-        foreach (PhotonView view in go.GetComponentsInChildren<PhotonView>(true))
-        {
-            view.instantiationData = data;
         }
         instantiated.Add(new KeyValuePair<GameObject, int>(go, owner.ID));
         return go;

@@ -14,15 +14,6 @@ public static class PhotonServer
     static readonly List<Room> rooms = new List<Room>();
     static readonly System.Random random = new System.Random();
 
-    /// <summary>No rooms and no record of a connection (PhotonNetwork.Reset calls it).</summary>
-    public static void Reset()
-    {
-        rooms.Clear();
-        ConnectedRegion = CloudRegionCode.none;
-        ConnectedToBest = false;
-        LastAuth = null;
-    }
-
     /// <summary>The region of the last accepted connection (none before any).</summary>
     public static CloudRegionCode ConnectedRegion { get; private set; } = CloudRegionCode.none;
 

@@ -19,8 +19,6 @@ public class PhotonView : UnityEngine.MonoBehaviour
 
     [NonSerialized] bool registered;
 
-    public object[] instantiationData { get; internal set; }
-
     public int viewID
     {
         get { return viewIdField; }
@@ -56,12 +54,6 @@ public class PhotonView : UnityEngine.MonoBehaviour
     {
         PhotonView view;
         return views.TryGetValue(viewID, out view) && view != null ? view : null;
-    }
-
-    internal static void ClearRegistry()
-    {
-        views.Clear();
-        nextLocalId = FirstLocalId;
     }
 
     void Awake()

@@ -20,9 +20,6 @@ namespace Steamworks
         static readonly Random random = new Random();
         static uint lastHandle;
 
-        /// <summary>Tickets handed out and not cancelled yet.</summary>
-        public static int ActiveTickets { get { return live.Count; } }
-
         /// <summary>Writes the ticket's bytes (64 to 240, at most cbMaxTicket) into pTicket.</summary>
         public static HAuthTicket GetAuthSessionTicket(byte[] pTicket, int cbMaxTicket, out uint pcbTicket)
         {
