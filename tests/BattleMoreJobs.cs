@@ -173,14 +173,19 @@ namespace Com.Teltara.MagicaeMundi.Tests
             // Bea plays too, once her client has loaded the scene.
             string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea") + @"
                 remote loaded Bea
+                show Cursor
                 press Pause
                 press Fire1
                 show Warrior(Clone)
+                show Cursor
                 set Warrior(Clone)/OptionsPanel/EffectsVolumeSlider -20
                 set Warrior(Clone)/OptionsPanel/CameraSpeedSlider 3
                 show Mixer
                 show ControlPanel/VolumeSettings/cameraSpeedSlider
                 click Warrior(Clone)/OptionsPanel/ResumeButton
+                show Cursor
+                axis Mouse X 1
+                axis Mouse X 0
                 press Fire1
                 show Warrior(Clone)
                 hold Tab
@@ -191,27 +196,32 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show MainCanvas/BattleResultsCanvas
                 show Warrior(Clone)/HUD
                 quit"));
-            // Paused: the options panel instead of HUD and feed; no attack.
-            Assert.Contains(Me + "/OptionsPanel/LeaveMatchButton: Button", shows[0]);
-            Assert.DoesNotContain(shows[0], l => l.StartsWith(Me + "/HUD") || l.StartsWith(Me + "/BattleUpdates"));
-            Assert.Equal(Me + ": Animator ", shows[0].Single(l => l.StartsWith(Me + ": Animator")));
+            // Paused: the options panel instead of HUD and feed; no attack; the cursor free.
+            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[0]);
+            Assert.Contains(Me + "/OptionsPanel/LeaveMatchButton: Button", shows[1]);
+            Assert.DoesNotContain(shows[1], l => l.StartsWith(Me + "/HUD") || l.StartsWith(Me + "/BattleUpdates"));
+            Assert.Equal(Me + ": Animator ", shows[1].Single(l => l.StartsWith(Me + ": Animator")));
+            Assert.Equal(new[] { "Cursor: free visible" }, shows[2]);
             // The sliders reach the mixer and the settings menu.
-            Assert.Contains("EffectsVolume=-20", shows[1].Single());
-            Assert.Equal(new[] { "ControlPanel/VolumeSettings/cameraSpeedSlider: Slider 3" }, shows[2]);
-            // Resumed: HUD and feed back, the panel gone, the attack on.
-            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[3]);
-            Assert.Contains(Me + "/BattleUpdates", shows[3]);
-            Assert.DoesNotContain(shows[3], l => l.StartsWith(Me + "/OptionsPanel"));
-            Assert.Equal(Me + ": Animator Attack=1", shows[3].Single(l => l.StartsWith(Me + ": Animator")));
+            Assert.Contains("EffectsVolume=-20", shows[3].Single());
+            Assert.Equal(new[] { "ControlPanel/VolumeSettings/cameraSpeedSlider: Slider 3" }, shows[4]);
+            // Resumed: the cursor locked, HUD and feed back, the panel gone, the attack on, and a mouse step turns the
+            // camera by the new speed.
+            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[5]);
+            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[6]);
+            Assert.Contains(Me + "/BattleUpdates", shows[6]);
+            Assert.DoesNotContain(shows[6], l => l.StartsWith(Me + "/OptionsPanel"));
+            Assert.Equal(Me + ": Animator Attack=1", shows[6].Single(l => l.StartsWith(Me + ": Animator")));
+            Assert.Equal(3f, Camera(shows[6]).cam[4]);
             // Tab held: the results in front with each player's ping (Ana's own round trip, Bea's 30 to 80 ms), the HUD
             // hidden; released: back.
-            Assert.Equal("MainCanvas/BattleResultsCanvas", Front(shows[4]));
-            int[] pings = shows[4].Where(l => l.Contains("/playerPing: Text ")).Select(l => int.Parse(l.Split('"')[1])).ToArray();
+            Assert.Equal("MainCanvas/BattleResultsCanvas", Front(shows[7]));
+            int[] pings = shows[7].Where(l => l.Contains("/playerPing: Text ")).Select(l => int.Parse(l.Split('"')[1])).ToArray();
             Assert.Equal(2, pings.Length);
             Assert.InRange(pings[1], 30, 80);
-            Assert.Equal(new[] { Me + "/HUD: inactive" }, shows[5]);
-            Assert.Equal(new[] { "MainCanvas/BattleResultsCanvas: inactive" }, shows[6]);
-            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[7]);
+            Assert.Equal(new[] { Me + "/HUD: inactive" }, shows[8]);
+            Assert.Equal(new[] { "MainCanvas/BattleResultsCanvas: inactive" }, shows[9]);
+            Assert.Contains(Me + "/HUD/Health: Image fill=1.00 enabled", shows[10]);
         }
 
         [Fact]
@@ -328,26 +338,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 quit"));
             Assert.Contains("Death=true", dead[0].Single(l => l.StartsWith(Me + ": Animator")));
             Assert.Equal(Camera(dead[0]).cam, Camera(dead[1]).cam);
-        }
-
-        [Fact]
-        public void B10_PauseFreesTheCursorAndCameraSpeedReachesTheCamera()
-        {
-            string[][] shows = HostRun.Shows(HostRun.Run(Battle() + @"
-                show Cursor
-                press Pause
-                show Cursor
-                set Warrior(Clone)/OptionsPanel/CameraSpeedSlider 3
-                click Warrior(Clone)/OptionsPanel/ResumeButton
-                show Cursor
-                axis Mouse X 1
-                axis Mouse X 0
-                show Warrior(Clone)
-                quit"));
-            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[0]);
-            Assert.Equal(new[] { "Cursor: free visible" }, shows[1]);
-            Assert.Equal(new[] { "Cursor: locked hidden" }, shows[2]);
-            Assert.Equal(3f, Camera(shows[3]).cam[4]);
         }
 
         [Fact]
