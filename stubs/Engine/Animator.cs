@@ -20,8 +20,6 @@ namespace UnityEngine
             this.name = name;
             this.clipNames.AddRange(clipNames);
         }
-
-        public IList<string> ClipNames { get { return clipNames; } }
     }
 
     /// <summary>A controller that replaces clips of another one, by clip name.</summary>
@@ -29,10 +27,6 @@ namespace UnityEngine
     {
         [SerializeField] RuntimeAnimatorController m_Controller;
         [SerializeField] Dictionary<string, AnimationClip> overrides = new Dictionary<string, AnimationClip>();
-
-        public AnimatorOverrideController()
-        {
-        }
 
         public AnimatorOverrideController(RuntimeAnimatorController controller)
         {

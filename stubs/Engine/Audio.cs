@@ -7,7 +7,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         [System.NonSerialized] bool playing;
 
         public bool isPlaying { get { return playing; } }
@@ -41,10 +40,6 @@ namespace UnityEngine.Audio
     {
         readonly Dictionary<string, float> exposed = new Dictionary<string, float>();
 
-        public AudioMixer()
-        {
-        }
-
         public AudioMixer(string name)
         {
             this.name = name;
@@ -65,11 +60,6 @@ namespace UnityEngine.Audio
             }
             exposed[name] = value;
             return true;
-        }
-
-        public bool GetFloat(string name, out float value)
-        {
-            return exposed.TryGetValue(name, out value);
         }
 
         /// <summary>Host: the exposed parameters and their values, for `show`.</summary>

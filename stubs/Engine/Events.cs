@@ -128,14 +128,8 @@ namespace UnityEngine.EventSystems
         void OnPointerUp(PointerEventData eventData);
     }
 
-    /// <summary>Where the pointer is when the event happens.</summary>
+    /// <summary>A pointer event's data (the host's `send` passes none).</summary>
     public class PointerEventData
     {
-        public Vector2 position;
-
-        public PointerEventData()
-        {
-            position = Input.mousePosition;
-        }
     }
 }

@@ -1,20 +1,8 @@
-// Stand-in for Unity's Input, KeyCode and Cursor: the host sets buttons, keys, axes and the pointer.
+// Stand-in for Unity's Input and Cursor: the host sets buttons, keys, axes and the pointer.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>The keys that the game asks for.</summary>
-    public enum KeyCode
-    {
-        None = 0,
-        Alpha1 = 49,
-        Alpha2 = 50,
-        Alpha3 = 51,
-        Alpha4 = 52,
-        Alpha5 = 53,
-        Alpha6 = 54
-    }
-
     /// <summary>Buttons and keys share one table of names ("Fire1", "Pause", "Tab", "1".."6").</summary>
     public static class Input
     {
@@ -60,26 +48,17 @@ namespace UnityEngine
 
         public static bool GetKeyDown(string name) { return down.Contains(name); }
 
-        public static bool GetKeyDown(KeyCode key) { return down.Contains(KeyName(key)); }
-
         public static float GetAxis(string axisName)
         {
             float v;
             return axes.TryGetValue(axisName, out v) ? v : 0f;
-        }
-
-        static string KeyName(KeyCode key)
-        {
-            int k = (int)key;
-            return k >= 48 && k <= 57 ? ((char)k).ToString() : key.ToString();
         }
     }
 
     public enum CursorLockMode
     {
         None,
-        Locked,
-        Confined
+        Locked
     }
 
     /// <summary>The pointer's lock state and visibility (nothing is drawn).</summary>

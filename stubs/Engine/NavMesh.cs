@@ -18,12 +18,6 @@ namespace UnityEngine.AI
             set { m_IsStopped = value; }
         }
 
-        public Vector3 destination
-        {
-            get { return m_HasPath ? m_Destination : transform.position; }
-            set { SetDestination(value); }
-        }
-
         public bool SetDestination(Vector3 target)
         {
             if (!isOnNavMesh)

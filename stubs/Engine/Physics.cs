@@ -17,14 +17,7 @@ namespace UnityEngine
 
     public abstract class Collider : Component
     {
-        [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set { m_Enabled = value; }
-        }
 
         public bool isTrigger
         {
@@ -41,7 +34,7 @@ namespace UnityEngine
 
         internal bool IsLive
         {
-            get { return !IsDestroyed && m_Enabled && gameObject != null && gameObject.activeInHierarchy && !gameObject.IsAssetObject; }
+            get { return !IsDestroyed && gameObject != null && gameObject.activeInHierarchy && !gameObject.IsAssetObject; }
         }
     }
 
@@ -101,26 +94,14 @@ namespace UnityEngine
 
         public Collision(Collider other) { m_Collider = other; }
 
-        public Collider collider { get { return m_Collider; } }
-
         public GameObject gameObject { get { return m_Collider != null ? m_Collider.gameObject : null; } }
-
-        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
     }
 
     public struct RaycastHit
     {
         internal Collider m_Collider;
-        internal Vector3 m_Point;
-        internal float m_Distance;
-
-        public Collider collider { get { return m_Collider; } }
 
         public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
-
-        public Vector3 point { get { return m_Point; } set { m_Point = value; } }
-
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
     }
 
     /// <summary>A set of layers as bits; layer names are Unity's built-in ones plus those the host registers.</summary>
@@ -133,12 +114,6 @@ namespace UnityEngine
         };
 
         [SerializeField] int m_Mask;
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
 
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 
@@ -173,26 +148,11 @@ namespace UnityEngine
             string n;
             return names.TryGetValue(layer, out n) ? n : "";
         }
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int layer = NameToLayer(n);
-                if (layer >= 0)
-                {
-                    mask |= 1 << layer;
-                }
-            }
-            return mask;
-        }
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = ~0;
 
         // Pairs that overlapped at the last Simulate, by collider identity.
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(PairComparer.Instance);
@@ -238,11 +198,6 @@ namespace UnityEngine
             return layer >= 0 && layer < 32 && (layerMask & (1 << layer)) != 0;
         }
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
-        {
-            return OverlapSphere(position, radius, AllLayers);
-        }
-
         /// <summary>Colliders that touch the sphere, on the mask's layers.</summary>
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
         {
@@ -258,6 +213,7 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        /// <summary>The nearest collider that the ray enters (not one that contains the origin).</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
         {
             return Cast(origin, 0f, direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
@@ -266,12 +222,6 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             return Cast(origin, 0f, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
-        }
-
-        /// <summary>The nearest collider that the ray enters (not one that contains the origin).</summary>
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            return Cast(origin, 0f, direction, out hitInfo, maxDistance, layerMask);
         }
 
         /// <summary>The nearest collider that a sphere moving along the ray touches (not one it overlaps at the start).</summary>
@@ -303,14 +253,7 @@ namespace UnityEngine
                 {
                     best = t;
                     any = true;
-                    Vector3 at = origin + d * t;
-                    Vector3 point = at;
-                    if (radius > 0f)
-                    {
-                        Vector3 onShape = s.isBox ? ClosestOnBox(s, at) : ClosestOnSegment(s.a, s.b, at);
-                        point = s.isBox ? onShape : onShape + (at - onShape).normalized * s.r;
-                    }
-                    hitInfo = new RaycastHit { m_Collider = c, m_Point = point, m_Distance = t };
+                    hitInfo = new RaycastHit { m_Collider = c };
                 }
             }
             return any;

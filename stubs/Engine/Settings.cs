@@ -70,12 +70,6 @@ namespace UnityEngine
             Write();
         }
 
-        /// <summary>Every Set already writes the file.</summary>
-        public static void Save()
-        {
-            Write();
-        }
-
         static void Load()
         {
             string path = FilePath;
@@ -151,9 +145,6 @@ namespace UnityEngine
     {
         public int width;
         public int height;
-        public int refreshRate;
-
-        public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
     }
 
     /// <summary>A stand-in display with a fixed list of modes.</summary>
@@ -161,10 +152,10 @@ namespace UnityEngine
     {
         static readonly Resolution[] modes =
         {
-            new Resolution { width = 1280, height = 720, refreshRate = 60 },
-            new Resolution { width = 1600, height = 900, refreshRate = 60 },
-            new Resolution { width = 1920, height = 1080, refreshRate = 60 },
-            new Resolution { width = 2560, height = 1440, refreshRate = 60 },
+            new Resolution { width = 1280, height = 720 },
+            new Resolution { width = 1600, height = 900 },
+            new Resolution { width = 1920, height = 1080 },
+            new Resolution { width = 2560, height = 1440 },
         };
 
         static Resolution current = modes[2];
@@ -176,13 +167,9 @@ namespace UnityEngine
 
         public static bool fullScreen { get; set; } = true;
 
-        public static int width { get { return current.width; } }
-
-        public static int height { get { return current.height; } }
-
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            current = new Resolution { width = width, height = height, refreshRate = 60 };
+            current = new Resolution { width = width, height = height };
             fullScreen = fullscreen;
         }
     }

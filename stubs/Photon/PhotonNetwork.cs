@@ -7,13 +7,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered, AllViaServer, AllBufferedViaServer }
+public enum PhotonTargets { All, Others, MasterClient }
 
 public enum CloudRegionCode { eu, us, asia, jp, au, usw, sa, cae, kr, @in, ru, rue, none }
 
-public enum PhotonLogLevel { ErrorsOnly, Informational, Full }
+public enum PhotonLogLevel { ErrorsOnly, Informational }
 
-public enum CustomAuthenticationType : byte { Custom = 0, Steam = 1, None = byte.MaxValue }
+public enum CustomAuthenticationType : byte { Steam = 1, None = byte.MaxValue }
 
 public class AuthenticationValues
 {
@@ -21,8 +21,6 @@ public class AuthenticationValues
 
     /// <summary>"key=value&amp;key2=value2", as AddAuthParameter builds it.</summary>
     public string AuthGetParameters { get; set; }
-
-    public string UserId { get; set; }
 
     public void AddAuthParameter(string key, string value)
     {
@@ -145,9 +143,6 @@ public static class PhotonNetwork
     public static int countOfPlayersOnMaster { get { return PhotonServer.CountOfPlayersOnMaster; } }
 
     public static int countOfPlayersInRooms { get { return PhotonServer.CountOfPlayersInRooms; } }
-
-    /// <summary>The region connected to (none when not connected).</summary>
-    public static CloudRegionCode CloudRegion { get { return connected ? PhotonServer.ConnectedRegion : CloudRegionCode.none; } }
 
     /// <summary>The round trip of a call to the in-process server, in ms (at least 1).</summary>
     public static int GetPing()
@@ -280,11 +275,6 @@ public static class PhotonNetwork
 
     #region Lobby
 
-    public static bool JoinLobby()
-    {
-        return JoinLobby(TypedLobby.Default);
-    }
-
     public static bool JoinLobby(TypedLobby typedLobby)
     {
         if (state != State.Master || insideLobby)
@@ -306,23 +296,6 @@ public static class PhotonNetwork
         insideLobby = true;
         Send("OnJoinedLobby");
         SendRoomList();
-    }
-
-    public static bool LeaveLobby()
-    {
-        if (state != State.Master || !insideLobby)
-        {
-            return false;
-        }
-        Later(() =>
-        {
-            if (insideLobby)
-            {
-                insideLobby = false;
-                Send("OnLeftLobby");
-            }
-        });
-        return true;
     }
 
     /// <summary>The server's note that a listed room changed: the lobby gets the list next frame.</summary>

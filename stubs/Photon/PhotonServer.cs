@@ -20,9 +20,6 @@ public static class PhotonServer
     /// <summary>Whether the last accepted connection came through ConnectToBestCloudServer.</summary>
     public static bool ConnectedToBest { get; private set; }
 
-    /// <summary>The AuthValues presented with the last connection attempt (null: none).</summary>
-    public static AuthenticationValues LastAuth { get; private set; }
-
     /// <summary>Connected players not in a room: only the local client can be one.</summary>
     public static int CountOfPlayersOnMaster
     {
@@ -50,7 +47,6 @@ public static class PhotonServer
     /// <summary>Null when the connection is accepted, else why the sign-in is refused.</summary>
     internal static string Connect(CloudRegionCode region, AuthenticationValues auth)
     {
-        LastAuth = auth;
         if (auth != null && auth.AuthType == CustomAuthenticationType.Steam)
         {
             string ticket = auth.GetParameter("ticket");

@@ -44,8 +44,6 @@ public class PhotonView : UnityEngine.MonoBehaviour
         get { return ownerId == 0 ? PhotonNetwork.isMasterClient : ownerId == PhotonNetwork.player.ID; }
     }
 
-    public bool isSceneView { get { return viewID / 1000 == 0; } }
-
     public void TransferOwnership(int newOwnerId) { ownerId = newOwnerId; }
 
     public void TransferOwnership(PhotonPlayer newOwner) { ownerId = newOwner == null ? 0 : newOwner.ID; }
@@ -99,9 +97,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
-        bool here = target == PhotonTargets.All || target == PhotonTargets.AllBuffered
-            || target == PhotonTargets.AllViaServer || target == PhotonTargets.AllBufferedViaServer
-            || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient);
+        bool here = target == PhotonTargets.All || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient);
         if (here)
         {
             Execute(methodName, parameters);

@@ -44,9 +44,7 @@ public interface IPunObservable
 /// <summary>The data of one view sync. No other client runs here, so nothing sends one.</summary>
 public class PhotonStream
 {
-    public PhotonStream(bool write) { isWriting = write; }
-
-    public bool isWriting { get; private set; }
+    public bool isWriting { get; }
 }
 
 public struct PhotonMessageInfo

@@ -56,11 +56,6 @@ public class PhotonPlayer
             }
         }
     }
-
-    public override string ToString()
-    {
-        return "#" + ID.ToString("00") + " '" + NickName + "'";
-    }
 }
 
 /// <summary>A room as listed in the lobby: a copy, with only the properties listed for the lobby.</summary>
@@ -178,6 +173,4 @@ public class RoomOptions
 public class TypedLobby
 {
     public static readonly TypedLobby Default = new TypedLobby();
-
-    public string Name = "";
 }
