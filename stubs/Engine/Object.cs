@@ -44,24 +44,9 @@ namespace UnityEngine
             return (T)Cloner.Clone(original, null, null, null, false);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Cloner.Clone(original, null, null, parent, false);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
-        {
-            return (T)Cloner.Clone(original, null, null, parent, instantiateInWorldSpace);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)Cloner.Clone(original, position, rotation, null, true);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Cloner.Clone(original, position, rotation, parent, true);
         }
 
         /// <summary>Takes effect at the end of the frame, or t seconds later.</summary>
@@ -96,16 +81,14 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>Blank placeholder clip: a name and a length, no curves and no events.</summary>
+    /// <summary>Blank placeholder clip: a name, no curves and no events.</summary>
     public class AnimationClip : Object
     {
-        public float length = 1f;
     }
 
-    /// <summary>Blank placeholder sound: a name and a length.</summary>
+    /// <summary>Blank placeholder sound: a name only.</summary>
     public class AudioClip : Object
     {
-        public float length = 1f;
     }
 
     [AttributeUsage(AttributeTargets.Field)]

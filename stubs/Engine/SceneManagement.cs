@@ -7,14 +7,12 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single,
-        Additive
+        Single
     }
 
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
@@ -60,7 +58,7 @@ namespace UnityEngine.SceneManagement
         {
             pending = -1;
             Engine.DestroySceneRoots();
-            active = new Scene { name = scenes[index].Key, buildIndex = index };
+            active = new Scene { name = scenes[index].Key };
             using (Engine.Building())
             {
                 scenes[index].Value();

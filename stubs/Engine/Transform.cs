@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
         [NonSerialized] Transform m_Parent;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
 
@@ -47,12 +46,9 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
