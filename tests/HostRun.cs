@@ -14,7 +14,8 @@ namespace Com.Teltara.MagicaeMundi.Tests
             return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
         }
 
-        /// <summary>Runs the script's lines and returns everything the host printed.</summary>
+        /// <summary>Runs the script's lines and returns everything the host printed. An option NAME=VALUE sets
+        /// an environment variable of the host's instead.</summary>
         public static string Run(string script, string prefs = null, params string[] options)
         {
             string file = Path.GetTempFileName();
@@ -30,7 +31,14 @@ namespace Com.Teltara.MagicaeMundi.Tests
             info.ArgumentList.Add(file);
             foreach (string option in options)
             {
-                info.ArgumentList.Add(option);
+                if (!option.StartsWith("--") && option.Contains('='))
+                {
+                    info.Environment[option.Split('=')[0]] = option.Substring(option.IndexOf('=') + 1);
+                }
+                else
+                {
+                    info.ArgumentList.Add(option);
+                }
             }
             info.Environment["PLAYERPREFS_PATH"] = prefs ?? NewPrefs();
             using (Process p = Process.Start(info))

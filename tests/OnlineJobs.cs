@@ -120,6 +120,18 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains("log: Connected to the master server of region kr, authentication: Steam.", output);
             Assert.DoesNotContain("log: PRINT", output);
             Assert.Equal("Player: " + Environment.UserName, Texts(HostRun.Shows(output, "show MainCanvas/CurrentRoomCanvas/Players")[0], "playerName").Single());
+
+            // No one signed in to Steam: no ticket, so the server refuses the sign-in, which is logged, and the
+            // disconnect brings back the start menu.
+            string refused = HostRun.Run(Online + $@"
+                click {Regions}/RegionItem(Clone)[2]
+                click ControlPanel/PlayOnline/PlayButton
+                wait 0.1
+                show MainCanvas
+                quit", null, "--steam", "STEAM_SIGNED_OUT=1");
+            Assert.Contains("log: PRINTSteam authentication failed", refused);
+            Assert.DoesNotContain("log: Connected to the master server", refused);
+            Assert.Equal("StartMenu", Fronts(refused).Single());
         }
 
         [Fact]
