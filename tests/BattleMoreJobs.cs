@@ -41,6 +41,17 @@ namespace Com.Teltara.MagicaeMundi.Tests
             return lines.Last(l => l.StartsWith("MainCanvas/") && !l.Substring(11).Contains('/') && !l.Contains(':'));
         }
 
+        /// <summary>The robot (MageBot or WarriorBot) summons `count` creatures of its sixth power (Golem or Wolf), each
+        /// with its blade made live at once.</summary>
+        static string Summons(int count)
+        {
+            return string.Concat(Enumerable.Range(0, count).Select(i => $@"
+                send MageBot(Clone) SpawnAndThrowPower 5
+                send WarriorBot(Clone) SpawnAndThrowPower 5
+                send Golem(Clone)[{i}] SetSwordActive
+                send Wolf(Clone)[{i}] SetSwordActive"));
+        }
+
         static float[] At(string[] lines, string root)
         {
             string line = lines.Single(l => l.StartsWith(root + ": at "));
@@ -53,11 +64,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             // The robot (MageBot or WarriorBot) summons five creatures of its sixth power (Golem or Wolf), whose blades are then
             // live. Bea is still loading, so the robot waits where it spawned, facing ahead: the creatures come out 1.5 ahead of
             // it, where no spawn position lies within a blade's reach (a blade that touches Ana before it is live never hits).
-            string summons = string.Concat(Enumerable.Range(0, 5).Select(i => $@"
-                send MageBot(Clone) SpawnAndThrowPower 5
-                send WarriorBot(Clone) SpawnAndThrowPower 5
-                send Golem(Clone)[{i}] SetSwordActive
-                send Wolf(Clone)[{i}] SetSwordActive"));
+            string summons = Summons(5);
             // The seed repeats the draws, so the robot doesn't start on Ana's spot, where a creature that went for it would hit
             // her too. Another client's sword strikes the first creature: its hit arrives as the health RPC, first 40, then 60.
             string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
@@ -323,11 +330,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Equal(new[] { 0f, 12f }, Camera(mobile[0]).cam.Skip(3));
 
             // Dead (ten creatures' blows, as in B7): the camera no longer moves.
-            string summons = string.Concat(Enumerable.Range(0, 10).Select(i => $@"
-                send MageBot(Clone) SpawnAndThrowPower 5
-                send WarriorBot(Clone) SpawnAndThrowPower 5
-                send Golem(Clone)[{i}] SetSwordActive
-                send Wolf(Clone)[{i}] SetSwordActive"));
+            string summons = Summons(10);
             string[][] dead = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + summons + @"
                 wait 4
                 show Warrior(Clone)
