@@ -11,14 +11,11 @@ namespace Com.Teltara.MagicaeMundi
         #region VARIABLES
         [SerializeField]
         private ThirdPersonOrbitCamBasic camScript;
-
-        private bool aim;
         #endregion
 
-        // Stops aiming, then puts the orbit camera back to its default offsets, pitch limit and FOV.
+        // Puts the orbit camera back to its default offsets, pitch limit and FOV.
         public IEnumerator ToggleAimOff()
         {
-            aim = false;
             yield return new WaitForSeconds(0.3f);
             camScript.ResetTargetOffsets();
             camScript.ResetMaxVerticalAngle();

@@ -11,10 +11,8 @@ namespace Com.Teltara.MagicaeMundi
     {
         #region VARIABLES
         public Vector2 TouchDist;
-        [HideInInspector]
-        public Vector2 PointerOld;
-        [HideInInspector]
-        public bool Pressed;
+        Vector2 PointerOld;
+        bool Pressed;
         #endregion
 
         #region UNITY

@@ -25,8 +25,6 @@ namespace Com.Teltara.MagicaeMundi
 
         void RoomReceived(RoomInfo room)
         {
-            if (!room.IsVisible) return;
-
             int index = RoomListingButtons.FindIndex(x => x.RoomName == room.Name);
             if (index == -1)
             {

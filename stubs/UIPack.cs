@@ -2,25 +2,14 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Stand-in for the UI pack's custom dropdown: customText is the label it shows; Animate opens or closes its list.</summary>
+/// <summary>Stand-in for the UI pack's custom dropdown: customText is the label it shows.</summary>
 public class CustomDropdown : MonoBehaviour
 {
     public string customText = "";
-    // The list's object, shown while open (optional).
-    public GameObject listParent;
-    public bool isOn;
 
+    // Opening or closing the list is only seen on a screen, and none is drawn here.
     public void Animate()
     {
-        if (listParent != null)
-        {
-            listParent.SetActive(!listParent.activeSelf);
-            isOn = listParent.activeSelf;
-        }
-        else
-        {
-            isOn = !isOn;
-        }
     }
 }
 

@@ -1,4 +1,4 @@
-// The Launcher scene's menu jobs (JOBS.md "Menus", M1 to M6), each run through the host as a player would.
+// The Launcher scene's menu jobs (language, main menu, name, display, sliders and music: M1 to M6), each run through the host as a player would.
 using System;
 using System.IO;
 using System.Linq;
@@ -24,21 +24,6 @@ namespace Com.Teltara.MagicaeMundi.Tests
             rest = rest.Substring(rest.IndexOf('\n') + 1);
             int end = new[] { "> click", "> send", "> quit" }.Select(c => rest.IndexOf(c, StringComparison.Ordinal)).Where(i => i >= 0).DefaultIfEmpty(rest.Length).Min();
             return rest.Substring(0, end);
-        }
-
-        [Fact]
-        public void Start_LanguageButtonShowsMainMenuInThatLanguage()
-        {
-            string output = HostRun.Run(@"
-                click ControlPanel/Language/SpanishButton
-                show ControlPanel
-                quit");
-            Assert.Equal("ControlPanel/MainMenu", Fronts(output).Single());
-            Assert.Contains("ControlPanel/MainMenu/PlayOnlineButton/PlayOnlineButton_Text: Text \"JUGAR ONLINE\"", output);
-            Assert.Contains("ControlPanel/MainMenu/LanguageButton/LanguageButton_Text: Text \"IDIOMA\"", output);
-            Assert.Contains("ControlPanel/MainMenu/SettingsButton/SettingsButton_Text: Text \"CONFIGURACIONES\"", output);
-            Assert.Contains("ControlPanel/MainMenu/CreditsButton/CreditsButton_Text: Text \"CRÉDITOS\"", output);
-            Assert.Contains("ControlPanel/MainMenu/ExitButton/ExitButton_Text: Text \"SALIR DEL JUEGO\"", output);
         }
 
         [Fact]

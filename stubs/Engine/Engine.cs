@@ -27,8 +27,8 @@ namespace UnityEngine
         /// <summary>Called by Application.Quit.</summary>
         public static Action OnQuit;
 
-        /// <summary>Where Debug.Log lines go; standard output unless the host changes it.</summary>
-        public static Action<string> Output = Console.WriteLine;
+        /// <summary>Where Debug.Log lines go: standard output.</summary>
+        internal static void Output(string line) { Console.WriteLine(line); }
 
         internal static bool Suspended { get { return suspended > 0; } }
 
@@ -290,10 +290,6 @@ namespace UnityEngine
                 if (reported.Add(where))
                 {
                     Output("log: " + where);
-                    if (Environment.GetEnvironmentVariable("HOST_TRACE") != null)
-                    {
-                        Output(e.InnerException.ToString());
-                    }
                 }
             }
             return true;

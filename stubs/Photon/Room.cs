@@ -26,34 +26,16 @@ public class PhotonPlayer
 
     public Hashtable CustomProperties { get; private set; }
 
-    /// <summary>Merges the properties in (a null value removes the key); with expectedProperties, only
-    /// when the current values match them.</summary>
+    /// <summary>Merges the properties in.</summary>
     public void SetCustomProperties(Hashtable propertiesToSet, Hashtable expectedProperties = null, bool webForward = false)
     {
         if (propertiesToSet == null)
         {
             return;
         }
-        if (expectedProperties != null)
-        {
-            foreach (KeyValuePair<object, object> e in expectedProperties)
-            {
-                if (!Equals(CustomProperties[e.Key], e.Value))
-                {
-                    return;
-                }
-            }
-        }
         foreach (KeyValuePair<object, object> p in propertiesToSet)
         {
-            if (p.Value == null)
-            {
-                CustomProperties.Remove(p.Key);
-            }
-            else
-            {
-                CustomProperties[p.Key] = p.Value;
-            }
+            CustomProperties[p.Key] = p.Value;
         }
     }
 }

@@ -1,8 +1,7 @@
 // Stands in for Steamworks.NET's SteamUser and SteamFriends: a plain sign-in stand-in. A ticket is
-// random bytes with a handle, live until cancelled; the persona name is the OS user name. With the
+// random bytes with a handle; the persona name is the OS user name. With the
 // environment variable STEAM_SIGNED_OUT set, no user is signed in to Steam: no ticket is made.
 using System;
-using System.Collections.Generic;
 
 namespace Steamworks
 {
@@ -15,7 +14,6 @@ namespace Steamworks
 
     public static class SteamUser
     {
-        static readonly HashSet<uint> live = new HashSet<uint>();
         static readonly Random random = new Random();
         static uint lastHandle;
 
@@ -33,13 +31,12 @@ namespace Steamworks
             random.NextBytes(ticket);
             Array.Copy(ticket, pTicket, length);
             pcbTicket = (uint)length;
-            live.Add(++lastHandle);
-            return new HAuthTicket(lastHandle);
+            return new HAuthTicket(++lastHandle);
         }
 
+        // No Steam server holds the ticket here, so there is nothing to tell.
         public static void CancelAuthTicket(HAuthTicket hAuthTicket)
         {
-            live.Remove(hAuthTicket.m_HAuthTicket);
         }
     }
 
