@@ -21,6 +21,9 @@ namespace Com.Teltara.MagicaeMundi.Host
 
         static bool quit;
 
+        /// <summary>The RPCs that this client sent to other players since the last `remote rpcs`.</summary>
+        static readonly List<string> sentRpcs = new List<string>();
+
         public static int Main(string[] args)
         {
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
@@ -36,6 +39,8 @@ namespace Com.Teltara.MagicaeMundi.Host
             TextReader input = script != null ? new StreamReader(script) : Console.In;
 
             Engine.OnQuit = () => quit = true;
+            PhotonServer.RpcSent += (receiver, view, method, parameters) => sentRpcs.Add(receiver.NickName + " " + Show.PathOf(view.gameObject) + " " + method
+                + string.Concat(parameters.Select(p => " " + (p is PhotonPlayer player ? player.NickName.TrimEnd() : Convert.ToString(p, CultureInfo.InvariantCulture)))));
             Assets.Create();
             SceneManager.AddScene("Launcher", LauncherScene.Build);
             foreach (Scenario scenario in Assets.Scenarios)
@@ -172,24 +177,13 @@ namespace Com.Teltara.MagicaeMundi.Host
                     Vector3 at = words.Length > 6 ? new Vector3(Float(words[4]), Float(words[5]), Float(words[6])) : new Vector3(0, 0, 5);
                     PhotonServer.RemoteInstantiate(words[2], words[3], at);
                     break;
-                case "team":
-                    // That player's client presses its Team A or Team B button, which tells every client (RPC).
-                    PhotonPlayer mover = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.NickName == words[2]);
-                    Refused(words, mover != null && PlayerLayoutGroupTwoTeams.Instance != null);
-                    if (mover != null && PlayerLayoutGroupTwoTeams.Instance != null)
-                    {
-                        PlayerLayoutGroupTwoTeams.Instance.GetComponent<PhotonView>().RPC("RPC_PlayerChangeToTeam" + words[3], PhotonTargets.All, mover);
-                    }
+                case "rpc":
+                    // NAME's client sends the RPC to this client, as its own code would.
+                    Refused(words, PhotonServer.RemoteRpc(words[2], Need(words[3]), words[4], words.Skip(5).ToArray()));
                     break;
-                case "loaded":
-                    // That player's client has loaded the match's scene and tells the master, as every client's
-                    // PlayerNetwork does (it arrives here when this client is the master).
-                    PhotonPlayer loaded = PhotonNetwork.otherPlayers.FirstOrDefault(p => p.NickName == rest.Substring(7).Trim());
-                    Refused(words, loaded != null && PlayerNetwork.Instance != null);
-                    if (loaded != null && PlayerNetwork.Instance != null)
-                    {
-                        PlayerNetwork.Instance.GetComponent<PhotonView>().RPC("RPC_LoadedGameScene", PhotonTargets.MasterClient, loaded);
-                    }
+                case "rpcs":
+                    sentRpcs.ForEach(sent => Console.WriteLine("remote rpcs: " + sent));
+                    sentRpcs.Clear();
                     break;
                 default:
                     Console.WriteLine("error: unknown remote command " + words[1]);

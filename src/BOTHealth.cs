@@ -127,7 +127,7 @@ namespace Com.Teltara.MagicaeMundi
         {
             PlayerNetwork.Instance.botsInGame--;
 
-            PlayerUIManager.Instance.OnBOTPlayerDisconnected();
+            GameSettings.Instance.characterInstance.GetComponent<PlayerUIManager>().OnBOTPlayerDisconnected();
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Com.Teltara.MagicaeMundi
 		private void Start()
 		{
 			// The settings mirror the inputs on every change. The room is later created from
-			// GameSettings, not from these fields.
+			// GameSettings, but its type comes from the toggle: joining a room overwrites soloBattle.
 			RoomNameInput.onValueChanged.AddListener((string a) => {
 				GameSettings.Instance.roomToCreateName = RoomNameInput.text;
 			});
@@ -54,7 +54,7 @@ namespace Com.Teltara.MagicaeMundi
 			}
 
 			// The room screens read "m" and "sb". Only "m" is exposed to the lobby room list.
-			customRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "m", GameSettings.Instance.scenarioSelected.name }, { "sb", GameSettings.Instance.soloBattle } };
+			customRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "m", GameSettings.Instance.scenarioSelected.name }, { "sb", soloBattleToggle.isOn } };
 
 			RoomOptions roomOptions = new RoomOptions() { IsVisible = true, IsOpen = true, MaxPlayers = (byte)int.Parse(numOfPlayers.text), CustomRoomProperties = customRoomProperties, CustomRoomPropertiesForLobby = new string[]{ "m" } };
 			PhotonNetwork.CreateRoom(GameSettings.Instance.roomToCreateName, roomOptions, TypedLobby.Default);

@@ -30,14 +30,15 @@ namespace Com.Teltara.MagicaeMundi
         public override void OnJoinedRoom(){
             // Unboxing throws if "sb" is missing or is not a bool.
             GameSettings.Instance.soloBattle = (bool)PhotonNetwork.room.CustomProperties["sb"];
+            // Every room starts with no robots, a two-team room too.
+            PlayerNetwork.Instance.botsInGame = 0;
+            RPC_CleanBOTList();
 
             if(GameSettings.Instance.soloBattle){
                 // Resetting this makes bot IDs start at 1 again in every room.
                 botsAdded = 0;    
-                PlayerNetwork.Instance.botsInGame = 0;                        
                 // Called locally, not as RPCs, to drop rows left over from a previous room.
                 RPC_CleanPlayerList();
-                RPC_CleanBOTList();
                 // Also removes any child that is in neither list.
                 foreach (Transform child in playerLayoutGroupGameObject.transform)
                 {

@@ -38,6 +38,7 @@ namespace Com.Teltara.MagicaeMundi
             else
             {
                 Destroy(gameObject);
+                return;
             }
 
             PhotonView = GetComponent<PhotonView>();

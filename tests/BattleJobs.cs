@@ -1,4 +1,4 @@
-// Battle jobs B1 to B6 (JOBS.md "Battle"), each run through the host as a player would: a room made and
+// The battle jobs from match start to deaths (B1 to B6), each run through the host as a player would: a room made and
 // started from the menus, then keys, clicks, waits and the animation events that blank clips can't carry (`send`).
 using System;
 using System.Globalization;
@@ -15,7 +15,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         static readonly string[] Seed = { "--seed=1" };
 
         // The scene's spawn positions, as `show` prints a character standing on one.
-        static readonly string[] Spawns = { "0.00 0.00 2.50", "2.38 0.00 0.77", "1.47 0.00 -2.02", "-1.47 0.00 -2.02", "-2.38 0.00 0.77" };
+        internal static readonly string[] Spawns = { "0.00 0.00 2.50", "2.38 0.00 0.77", "1.47 0.00 -2.02", "-1.47 0.00 -2.02", "-2.38 0.00 0.77" };
 
         /// <summary>Ana makes a solo room on the scenario and as the character picked in the menus, plays `room`
         /// there, adds robots, starts and plays `script`. A robot's prefab is drawn at random, so `Bot` lines go to
@@ -79,7 +79,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             string output = Battle(@"
                 show Scene
                 show
-                remote loaded Bob
+                remote rpc Bob Managers RPC_LoadedGameScene Bob
                 wait 0.1
                 show
                 show MainCanvas
@@ -291,6 +291,12 @@ namespace Com.Teltara.MagicaeMundi.Tests
             // Back in the Launcher, the results give the robot the kill and Ana none.
             Assert.Contains("MainCanvas/BattleResultsCanvas/Results/BattleResultsInfoListing(Clone)/playerKillsText: Text \"Killed: 0\"", shows[2]);
             Assert.Equal("Killed: " + (apart ? 1 : 0), Line(shows[2], "MainCanvas/BattleResultsCanvas/Results/BOTBattleResultsInfoListing(Clone)/playerKillsText").Split('"')[1]);
+
+            // Two robots, idle while Bea loads, summon sixteen creatures that strike the other robot: a robot kills a
+            // robot, and Ana's feed has it at the top.
+            string summons = string.Concat(Enumerable.Range(0, 16).Select(i => $"Bot SpawnAndThrowPower 5\nsend Golem(Clone)[{i}] SetSwordActive\nsend Wolf(Clone)[{i}] SetSwordActive\n"));
+            string[] feed = HostRun.Shows(Battle(summons + "wait 4\nshow Mage(Clone)/BattleUpdates", robots: 2, room: "remote join Bea", options: "--seed=2"))[0];
+            Assert.Equal("Mage(Clone)/BattleUpdates/BattleUpdate(Clone)[0]/Text: Text \"Player: Robot   killed   Player: Robot\"", feed[2]);
         }
     }
 }

@@ -1,5 +1,6 @@
-// Battle jobs B7 to B13 (JOBS.md "Battle"), each run through the host as a player would: a room made and
-// started from the menus, then keys, clicks, waits, animation events (`send`) and other players (`remote`).
+// The battle jobs from summoned creatures to the joiner's match (B7 to B14), each run through the host as a player
+// would: a room made and started from the menus, then keys, clicks, waits, animation events (`send`) and other
+// players (`remote`).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -133,11 +134,12 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B8_NoSoloWinWhileAPlayerOrABotRemains()
         {
-            // A robot and Bea: whichever goes first leaves a rival, so no win; when the other goes too, Ana wins.
+            // A robot and Bea, whose character spawns after Ana's: whichever goes first leaves a rival, so no win; when the
+            // other goes too, Ana wins (also when Bea's character went with her).
             const string robotDies = "send MageBot(Clone) OnDeath\nsend WarriorBot(Clone) OnDeath", beaLeaves = "remote leave Bea";
             foreach (var (first, second) in new[] { (robotDies, beaLeaves), (beaLeaves, robotDies) })
             {
-                string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + first + @"
+                string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + "remote spawn Bea Mage 3 0 3\n" + first + @"
                     wait 5.5
                     show Scene
                     " + second + @"
@@ -154,7 +156,8 @@ namespace Com.Teltara.MagicaeMundi.Tests
         [Fact]
         public void B9_LeaveMatchShowsResultsInTheLobbyAndExitShowsTheLobby()
         {
-            string[][] shows = HostRun.Shows(HostRun.Run(Battle() + @"
+            // Ana leaves while her two robots stand; the next match, in a two-team room with Bea, starts clean.
+            string output = HostRun.Run(Battle("click MainCanvas/CurrentRoomCanvas/AddRobotButton\nclick MainCanvas/CurrentRoomCanvas/AddRobotButton") + @"
                 press Pause
                 click Warrior(Clone)/OptionsPanel/LeaveMatchButton
                 wait 1
@@ -164,7 +167,20 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 show MainCanvas
                 click MainCanvas/BattleResultsCanvas/ExitButton
                 show MainCanvas
-                quit"));
+                set MainCanvas/LobbyCanvas/soloBattleToggle false
+                type MainCanvas/LobbyCanvas/RoomNameInput Duel
+                click MainCanvas/LobbyCanvas/CreateRoomButton
+                click MainCanvas/SelectCharacter/StartButton
+                wait 1
+                remote join Bea
+                wait 0.5
+                click MainCanvas/CurrentRoomWithTwoTeamsCanvas/StartMatchButton
+                wait 0.5
+                remote rpc Bea Managers RPC_LoadedGameScene Bea
+                wait 0.5
+                show
+                quit");
+            string[][] shows = HostRun.Shows(output);
             Assert.Equal(new[] { "Scene: Launcher" }, shows[0]);
             // Back in the lobby (its music, stopped in battle, plays again) with the results panel still in front, listing Ana.
             Assert.Equal(new[] { "Managers/Audio/LobbyMusic: AudioSource playing LobbyMusic" }, shows[1]);
@@ -172,6 +188,10 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains("MainCanvas/BattleResultsCanvas/Results/BattleResultsInfoListing(Clone)/_playerNameText: Text \"Name: Ana \"", shows[2]);
             Assert.Equal("MainCanvas/LobbyCanvas", Front(shows[3]));
             Assert.DoesNotContain(shows[3], l => l.StartsWith("MainCanvas/BattleResultsCanvas/Results/"));
+            // Ana's Warrior in the next match, without robots, and no RPC goes to a Launcher copy that has gone.
+            Assert.Single(shows[4], l => l.StartsWith(Me + ": at "));
+            Assert.DoesNotContain(shows[4], l => l.Contains("Bot(Clone)"));
+            Assert.DoesNotContain("has no [PunRPC] method", output);
         }
 
         [Fact]
@@ -179,7 +199,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
         {
             // Bea plays too, once her client has loaded the scene.
             string[][] shows = HostRun.Shows(HostRun.Run(Battle("remote join Bea") + @"
-                remote loaded Bea
+                remote rpc Bea Managers RPC_LoadedGameScene Bea
                 show Cursor
                 press Pause
                 press Fire1
@@ -351,7 +371,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote join Bea
                 remote join Cid
                 wait 1
-                remote team Bea A", false) + @"
+                remote rpc Bea MainCanvas/CurrentRoomWithTwoTeamsCanvas RPC_PlayerChangeToTeamA Bea", false) + @"
                 remote spawn Bea Mage 3 0 3
                 remote spawn Cid Mage -3 0 3
                 wait 0.2
@@ -363,6 +383,54 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.DoesNotContain(shows[0], l => l.Contains("MiniMapIcons/Enemy") || l.Contains("MiniMapIcons/Self"));
             Assert.Contains("Mage(Clone)[1]/MiniMapIcons/Enemy: Image sprite=MiniMap Enemy fill=1.00 enabled", shows[1]);
             Assert.Contains("Mage(Clone)[1]/PlayerName: Text \"\"", shows[1]);
+        }
+
+        [Fact]
+        public void B14_JoinersMatchLoadsSpawnsFillsResultsAndTakesTheMastersDamage()
+        {
+            // Ana joins Master's room as the Warrior; Master's client starts the match, fills the results and hurts her.
+            string output = HostRun.Run(@"
+                click ControlPanel/Language/EnglishButton
+                click ControlPanel/MainMenu/PlayOnlineButton
+                type ControlPanel/PlayOnline/PlayerNameInput Ana
+                click ControlPanel/PlayOnline/PlayButton
+                wait 1
+                remote room Siege 4 open solo Scenario 2
+                wait 1
+                click MainCanvas/LobbyCanvas/RoomList/RoomListing(Clone)
+                click MainCanvas/SelectCharacter/SelectCharacter_CustomText/CharacterList/CharacterItem(Clone)[1]
+                click MainCanvas/SelectCharacter/StartButton
+                wait 1
+                remote rpc Master Managers RPC_LoadGameOthers
+                wait 0.5
+                show Scene
+                remote rpcs
+                remote spawn Master Mage 3 0 3
+                remote rpc Master Managers RPC_AllPlayersAreInScene
+                remote rpc Master Managers RPC_AddPlayerStatsInOthers Master
+                remote rpc Master Managers RPC_AddPlayerStatsInOthers Ana
+                remote rpc Master Managers RPC_StartBattleResultsPanelInfo
+                hold Tab
+                show MainCanvas/BattleResultsCanvas/Results
+                release Tab
+                remote rpc Master Warrior(Clone) RPC_NewHealth 60 1001
+                show Warrior(Clone)
+                remote rpc Master Warrior(Clone) RPC_NewHealth 0 1001
+                show Warrior(Clone)
+                remote rpcs
+                quit");
+            string[][] shows = HostRun.Shows(output);
+            Assert.Equal("Scene: Scenario 2", shows[0].Single());
+            Assert.Equal(new[] { "remote rpcs: Master Managers RPC_LoadedGameScene Ana" }, HostRun.Shows(output, "remote rpcs")[0]);
+            Assert.Equal(new[] { "Name: Master", "Name: Ana" }, shows[1].Where(l => l.Contains("/_playerNameText: ")).Select(l => l.Split('"')[1].Trim()));
+            Assert.Equal(2, shows[1].Count(l => l.EndsWith("/playerKillsText: Text \"Killed: 0\"")));
+            // Her Warrior stands on a spawn position; 60 is a hit of 40, 0 her death, which goes on to the others.
+            Assert.Contains(shows[2].Single(l => l.StartsWith(Me + ": at ")).Substring(Me.Length + 5), BattleJobs.Spawns);
+            Assert.Contains(Me + ": Animator Damage Received=40", shows[2]);
+            Assert.Contains(Me + "/HUD/Health: Image fill=0.60 enabled", shows[2]);
+            Assert.Contains("Death=true", shows[3].Single(l => l.StartsWith(Me + ": Animator")));
+            Assert.DoesNotContain(shows[3], l => l.StartsWith(Me + "/HUD"));
+            Assert.Equal(new[] { "remote rpcs: Master Warrior(Clone) RPC_NewBattleUpdate 1001 Ana" }, HostRun.Shows(output, "remote rpcs")[1]);
         }
     }
 }

@@ -1,4 +1,4 @@
-// The Launcher scene's online jobs (JOBS.md "Online", O1 to O10), each run through the host as a player would,
+// The Launcher scene's online jobs (regions, connecting, the lobby, rooms, characters and the spell book: O1 to O10), each run through the host as a player would,
 // against the in-process Photon server stand-in; other players' rooms come from the host's `remote` commands.
 using System;
 using System.Linq;
@@ -232,9 +232,24 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 set {LC}/soloBattleToggle true
                 {Create}
                 show MainCanvas
+                click {RC}/LeaveRoomButton
+                wait 0.2
+                remote room Clash 4 open teams
+                wait 0.1
+                click {Rows}/RoomListing(Clone)[1]
+                click {SC}/StartButton
+                wait 0.1
+                click MainCanvas/CurrentRoomWithTwoTeamsCanvas/LeaveRoomButton
+                wait 0.2
+                show {LC}/soloBattleToggle
+                type {LC}/RoomNameInput Solo
+                {Create}
+                show MainCanvas
                 quit");
             string[][] shows = HostRun.Shows(output, "show MainCanvas");
-            Assert.Equal(new[] { "MainNotificationCanvas", "CurrentRoomWithTwoTeamsCanvas", "CurrentRoomCanvas" }, Fronts(output));
+            // After a two-team room of another player's, the toggle still shows solo, and so is the room made then.
+            Assert.Contains(LC + "/soloBattleToggle: Toggle on", HostRun.Shows(output, "show " + LC + "/soloBattleToggle")[0]);
+            Assert.Equal(new[] { "MainNotificationCanvas", "CurrentRoomWithTwoTeamsCanvas", "CurrentRoomCanvas", "CurrentRoomCanvas" }, Fronts(output));
             Assert.Equal(Words().var_52_Notification_32766_Title, Texts(shows[0], "Title").Single());
             Assert.Equal("LobbyCanvas", Behind(shows[0]));
             string Shown(int i, string path) => Texts(shows[i], path).Single();

@@ -1,5 +1,6 @@
-// The room screens' jobs (JOBS.md "Room screens", R1 to R6), each run through the host as a player would,
-// with the other players brought in and out by the host's `remote` commands.
+// The room screens' jobs (solo and two-team rooms, robots, kicks, lock, leave, start, master change and the
+// joiner's room: R1 to R7), each run through the host as a player would, with the other players brought in
+// and out, and their clients' RPCs sent, by the host's `remote` commands.
 using System.Linq;
 using Xunit;
 
@@ -249,6 +250,80 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Equal(new[] { "Duo", "Scenario 2", "2 / 4" }, new[] { "roomNameTitle", "mapTextLabel", "countPlayersText" }.Select(f => Texts(shows[1], f).Single()));
             Assert.Contains(Teams + "/lockIconImage: Image fill=1.00 disabled", shows[1]);
             Assert.Equal("MainCanvas/LobbyCanvas", Front(shows[2]));
+        }
+
+        [Fact]
+        public void R7_JoinersRoomFollowsTheMastersRpcs()
+        {
+            // Ann joins Den, whose master sends her its robots and its lock; then Duo, whose master sends the teams.
+            string output = HostRun.Run(Online + "remote room Den 3 open solo" + JoinDen + @"
+                remote rpc Master " + Room + @" RPC_CleanBOTList
+                remote rpc Master " + Room + @" RPC_AddBOTsInRoom 1
+                remote rpc Master " + Room + @" RPC_AddBOTsInRoom 3
+                show " + Room + @"/Players
+                remote rpc Master " + Room + @" RPC_BOTPlayerLeftRoom 1
+                show " + Room + @"/Players
+                remote close Den
+                show " + Room + @"/lockIconImage
+                remote rpc Master " + Room + @" UpdateLockIconStatus
+                show " + Room + @"/lockIconImage
+                remote rpc Cy " + Room + @" UpdateLockIconStatus
+                remote rpc Master " + Room + @" InsertPlayerInTeamA Master
+                click " + Room + @"/LeaveRoomButton
+                wait 1
+                remote room Duo 4 open teams
+                wait 1
+                click MainCanvas/LobbyCanvas/RoomList/RoomListing(Clone)[1]
+                click MainCanvas/SelectCharacter/StartButton
+                wait 1
+                show " + Teams + @"
+                remote rpc Master " + Teams + @" RPC_CleanPlayerLists
+                remote rpc Master " + Teams + @" InsertPlayerInTeamA Master
+                remote rpc Master " + Teams + @" InsertPlayerInTeamB Ann
+                show " + Teams + @"
+                quit");
+            string[][] shows = HostRun.Shows(output);
+            Assert.Equal(new[] { "Player: Master", "Player: Ann" }, Texts(shows[0], "playerName"));
+            Assert.Equal(new[] { "Robot (1)", "Robot (3)" }, Texts(shows[0], "botPlayerName"));
+            Assert.Equal(new[] { "Robot (3)" }, Texts(shows[1], "botPlayerName"));
+            // Closed on the server, the icon waits for the master's redraw; Cy is in no room, and the solo screen has no team insert.
+            Assert.Contains("disabled", shows[2].Single());
+            Assert.Contains("enabled", shows[3].Single());
+            Assert.Contains("> remote rpc Cy " + Room + " UpdateLockIconStatus\nremote rpc: refused", output);
+            Assert.Contains("InsertPlayerInTeamA Master\nremote rpc: refused", output);
+            // The teams stay empty until the master's lists arrive.
+            Assert.DoesNotContain(shows[4], l => l.Contains("/PlayerListing"));
+            Assert.Equal(new[] { "Player: Master" }, Texts(shows[5].Where(l => l.StartsWith(Teams + "/TeamA/")).ToArray(), "playerName"));
+            Assert.Equal(new[] { "Player: Ann" }, Texts(shows[5].Where(l => l.StartsWith(Teams + "/TeamB/")).ToArray(), "playerName"));
+        }
+
+        [Fact]
+        public void R7_MasterSendsAJoinerItsRobotsOrTeams()
+        {
+            string output = HostRun.Run(Online + Create + @"
+                click " + Room + @"/AddRobotButton
+                click " + Room + @"/AddRobotButton
+                remote rpcs
+                remote join Bob
+                wait 0.5
+                remote rpcs
+                click " + Room + @"/LeaveRoomButton
+                wait 1
+                set MainCanvas/LobbyCanvas/soloBattleToggle false
+                type MainCanvas/LobbyCanvas/RoomNameInput Duel
+                click MainCanvas/LobbyCanvas/CreateRoomButton
+                click MainCanvas/SelectCharacter/StartButton
+                wait 1
+                remote join Cy
+                wait 0.5
+                remote rpcs
+                quit");
+            string[][] sent = HostRun.Shows(output, "remote rpcs");
+            Assert.Empty(sent[0]);
+            Assert.Equal(new[] { "RPC_CleanBOTList", "RPC_AddBOTsInRoom 1", "RPC_AddBOTsInRoom 2" }, sent[1].Where(l => l.StartsWith("remote rpcs: Bob " + Room + " ")).Select(l => l.Substring(18 + Room.Length)));
+            // The teams room has no robots: Cy gets the lists, the master in A and Cy in B.
+            Assert.Equal(new[] { "RPC_CleanPlayerLists", "InsertPlayerInTeamA Ann", "InsertPlayerInTeamB Cy" }, sent[2].Where(l => l.StartsWith("remote rpcs: Cy " + Teams + " ")).Select(l => l.Substring(17 + Teams.Length)));
+            Assert.DoesNotContain(sent[2], l => l.Contains("RPC_AddBOTsInRoom") || !l.StartsWith("remote rpcs: Cy "));
         }
     }
 }

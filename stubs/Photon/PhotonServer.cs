@@ -265,6 +265,24 @@ public static class PhotonServer
         return p == null ? null : PhotonNetwork.InstantiateFor(p, prefabName, position, Quaternion.identity, null);
     }
 
+    /// <summary>Another player in the local client's room sends an RPC to this client on the view of that
+    /// object (a view's ID is the same on every client), its arguments as text. False when there is no
+    /// such player, view or [PunRPC] method.</summary>
+    public static bool RemoteRpc(string playerName, GameObject target, string method, string[] args)
+    {
+        PhotonView view = target.GetComponent<PhotonView>();
+        return FindRemote(PhotonNetwork.room, playerName) != null && view != null && view.Receive(method, args);
+    }
+
+    /// <summary>Each RPC that this client sends to another player: the player who receives it, the view,
+    /// the method and its arguments (the host's `remote rpcs`).</summary>
+    public static event Action<PhotonPlayer, PhotonView, string, object[]> RpcSent;
+
+    internal static void Sent(PhotonPlayer receiver, PhotonView view, string method, object[] args)
+    {
+        RpcSent?.Invoke(receiver, view, method, args ?? new object[0]);
+    }
+
     static PhotonPlayer FindRemote(Room r, string playerName)
     {
         return r == null ? null : r.players.Find(p => !p.IsLocal && p.NickName == playerName);

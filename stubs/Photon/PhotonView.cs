@@ -1,7 +1,10 @@
 // Stands in for PUN Classic's PhotonView: a networked object's id and owner, and RPCs, which run here
-// at once when their target includes this client (no other client's code runs in this process).
+// at once when their target includes this client (no other client's code runs in this process); one
+// whose target includes another player goes to the server stand-in's record, and one that another
+// player sends arrives through Receive.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
@@ -97,6 +100,13 @@ public class PhotonView : UnityEngine.MonoBehaviour
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
+        foreach (PhotonPlayer other in PhotonNetwork.otherPlayers)
+        {
+            if (target != PhotonTargets.MasterClient || other.IsMasterClient)
+            {
+                PhotonServer.Sent(other, this, methodName, parameters);
+            }
+        }
         bool here = target == PhotonTargets.All || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient);
         if (here)
         {
@@ -110,13 +120,56 @@ public class PhotonView : UnityEngine.MonoBehaviour
         {
             Execute(methodName, parameters);
         }
+        else if (targetPlayer != null)
+        {
+            PhotonServer.Sent(targetPlayer, this, methodName, parameters);
+        }
     }
 
-    /// <summary>Runs every [PunRPC] method of that name and parameter count on this object's scripts.</summary>
-    void Execute(string methodName, object[] parameters)
+    /// <summary>An RPC that another client sends to this one, its arguments as text: each becomes the
+    /// method's parameter type (a player of the room by name, without a trailing space; int; float;
+    /// text). False when this object's scripts have no [PunRPC] method of that name taking as many.</summary>
+    internal bool Receive(string methodName, string[] args)
     {
-        parameters = parameters ?? new object[0];
-        int calls = 0;
+        foreach (KeyValuePair<UnityEngine.MonoBehaviour, MethodInfo> rpc in Rpcs(methodName, args.Length))
+        {
+            ParameterInfo[] ps = rpc.Value.GetParameters();
+            object[] values = new object[args.Length];
+            for (int i = 0; i < args.Length; i++)
+            {
+                values[i] = FromText(args[i], ps[i].ParameterType);
+            }
+            Execute(methodName, values);
+            return true;
+        }
+        return false;
+    }
+
+    static object FromText(string text, Type type)
+    {
+        if (type == typeof(PhotonPlayer))
+        {
+            PhotonPlayer player = Array.Find(PhotonNetwork.playerList, p => p.NickName.TrimEnd() == text);
+            if (player == null)
+            {
+                throw new ArgumentException("no player " + text + " in the room");
+            }
+            return player;
+        }
+        if (type == typeof(int))
+        {
+            return int.Parse(text, CultureInfo.InvariantCulture);
+        }
+        if (type == typeof(float))
+        {
+            return float.Parse(text, CultureInfo.InvariantCulture);
+        }
+        return text;
+    }
+
+    /// <summary>Every [PunRPC] method of that name and parameter count on this object's scripts.</summary>
+    IEnumerable<KeyValuePair<UnityEngine.MonoBehaviour, MethodInfo>> Rpcs(string methodName, int count)
+    {
         foreach (UnityEngine.MonoBehaviour script in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
         {
             HashSet<MethodInfo> done = new HashSet<MethodInfo>();
@@ -125,19 +178,30 @@ public class PhotonView : UnityEngine.MonoBehaviour
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (m.Name == methodName && m.IsDefined(typeof(PunRPC), true)
-                        && m.GetParameters().Length == parameters.Length && done.Add(m.GetBaseDefinition()))
+                        && m.GetParameters().Length == count && done.Add(m.GetBaseDefinition()))
                     {
-                        calls++;
-                        try
-                        {
-                            m.Invoke(script, parameters);
-                        }
-                        catch (TargetInvocationException e)
-                        {
-                            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                        }
+                        yield return new KeyValuePair<UnityEngine.MonoBehaviour, MethodInfo>(script, m);
                     }
                 }
+            }
+        }
+    }
+
+    /// <summary>Runs every [PunRPC] method of that name and parameter count on this object's scripts.</summary>
+    void Execute(string methodName, object[] parameters)
+    {
+        parameters = parameters ?? new object[0];
+        int calls = 0;
+        foreach (KeyValuePair<UnityEngine.MonoBehaviour, MethodInfo> rpc in Rpcs(methodName, parameters.Length))
+        {
+            calls++;
+            try
+            {
+                rpc.Value.Invoke(rpc.Key, parameters);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
         if (calls == 0)
