@@ -295,7 +295,7 @@ namespace UnityEngine
             return true;
         }
 
-        static object Convert(object value, Type type)
+        internal static object Convert(object value, Type type)
         {
             if (value == null || type.IsInstanceOfType(value))
             {

@@ -4,7 +4,7 @@
 // player sends arrives through Receive.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
@@ -131,18 +131,19 @@ public class PhotonView : UnityEngine.MonoBehaviour
     /// text). False when this object's scripts have no [PunRPC] method of that name taking as many.</summary>
     internal bool Receive(string methodName, string[] args)
     {
-        foreach (KeyValuePair<UnityEngine.MonoBehaviour, MethodInfo> rpc in Rpcs(methodName, args.Length))
+        MethodInfo rpc = Rpcs(methodName, args.Length).FirstOrDefault().Value;
+        if (rpc == null)
         {
-            ParameterInfo[] ps = rpc.Value.GetParameters();
-            object[] values = new object[args.Length];
-            for (int i = 0; i < args.Length; i++)
-            {
-                values[i] = FromText(args[i], ps[i].ParameterType);
-            }
-            Execute(methodName, values);
-            return true;
+            return false;
         }
-        return false;
+        ParameterInfo[] ps = rpc.GetParameters();
+        object[] values = new object[args.Length];
+        for (int i = 0; i < args.Length; i++)
+        {
+            values[i] = FromText(args[i], ps[i].ParameterType);
+        }
+        Execute(methodName, values);
+        return true;
     }
 
     static object FromText(string text, Type type)
@@ -156,15 +157,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
             }
             return player;
         }
-        if (type == typeof(int))
-        {
-            return int.Parse(text, CultureInfo.InvariantCulture);
-        }
-        if (type == typeof(float))
-        {
-            return float.Parse(text, CultureInfo.InvariantCulture);
-        }
-        return text;
+        return Engine.Convert(text, type);
     }
 
     /// <summary>Every [PunRPC] method of that name and parameter count on this object's scripts.</summary>
