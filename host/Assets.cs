@@ -23,7 +23,7 @@ namespace Com.Teltara.MagicaeMundi.Host
 
         public static PostProcessingProfile BattleProfile;
 
-        static readonly string[] Clips = { "Idle", "Run", "Jump", "Damage", "Death", "Powers 1 - 1", "Powers 2 - 1", "Powers 3 - 1", "Powers 4 - 1", "Powers 5 - 1", "Powers 6 - 1" };
+        internal static readonly string[] Clips = { "Idle", "Run", "Jump", "Damage", "Death", "Powers 1 - 1", "Powers 2 - 1", "Powers 3 - 1", "Powers 4 - 1", "Powers 5 - 1", "Powers 6 - 1" };
         static readonly Dictionary<string, GameObject> points = new Dictionary<string, GameObject>();
 
         public static void Create()

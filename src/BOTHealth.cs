@@ -48,6 +48,7 @@ namespace Com.Teltara.MagicaeMundi
             if (health + value > MaxHealth)
             {
                 health = MaxHealth;
+                _photonView.RPC("RPC_SyncHealth", PhotonTargets.Others, health);
                 return;
             }
 
@@ -59,6 +60,7 @@ namespace Com.Teltara.MagicaeMundi
 
             if (health + value <= 0)
             {
+                health = 0;
                 StartDeath(_powerOwnerPhotonView);
             }
             else
@@ -91,7 +93,7 @@ namespace Com.Teltara.MagicaeMundi
             
             PhotonView powerOwnerPhotonView = PhotonView.Find(_powerOwnerPhotonViewID);  
 
-            if(powerOwnerPhotonView.owner != null)
+            if(powerOwnerPhotonView != null && powerOwnerPhotonView.owner != null)
             {
                 // * GRAB POWER OWNER NICKNAME
                 _winnerPlayerName = powerOwnerPhotonView.owner.NickName;

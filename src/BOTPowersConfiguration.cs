@@ -329,11 +329,12 @@ namespace Com.Teltara.MagicaeMundi
 
                         }
 
-                        // Only prefab, spawn point, clip and rotation flag are replaced.
-                        // powers_type_for_Animator and powers_Animation_Speed keep the values
-                        // chosen in Awake.
+                        powers_type_for_Animator[position] = spell.spell.powerType;
+                        powers_Animation_Speed[position] = spell.spell.spell_animation_speed;
                         powers_Animation_Clip[position] = spell.spell.spell_animation_clip; //Seteamos la animaci髇 de este Poder
                         powers_spawnRotation_is_equal_camera[position] = spell.spell.spell_spawnRotation_equals_camera;
+                        // The slot's clip replaces "Powers n - 1" as in SetupAnimations.
+                        animatorOverrideController["Powers " + (position + 1) + " - 1"] = powers_Animation_Clip[position];
 
                     }
                 }

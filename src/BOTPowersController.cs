@@ -76,12 +76,14 @@ namespace Com.Teltara.MagicaeMundi //Game
             {
                 // Slots 0 and 1 have no cooldown, so their flag clears on the next frame.
                 fadeImages[0] = 0;
+                powersAreLoading[0] = false;
             }
 
             //Fade In Power 1 - WEAPON - Que en realidad NO tiene tiempo de espera.
             if (fadeImages[1] == 1)
             {
                 fadeImages[1] = 0;
+                powersAreLoading[1] = false;
             }
 
             //Fade In Power 2

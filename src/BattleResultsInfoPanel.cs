@@ -53,13 +53,9 @@ namespace Com.Teltara.MagicaeMundi
 
         public void LanguageSetup()
         {
-            if (GameSettings.Instance.playerWinMatch == false)
-            {
-                BattleResultsInfo_Text.text = GameWords.Instance.var_33_BattleResultsInfoText;
-                BattleResultsExitButton_Text.text = GameWords.Instance.var_39_BattleResultsExitButton;
-                BattleResultsExitButton_TextHighlighted.text = GameWords.Instance.var_39_BattleResultsExitButton;
-                return;
-            }
+            BattleResultsInfo_Text.text = GameWords.Instance.var_33_BattleResultsInfoText;
+            BattleResultsExitButton_Text.text = GameWords.Instance.var_39_BattleResultsExitButton;
+            BattleResultsExitButton_TextHighlighted.text = GameWords.Instance.var_39_BattleResultsExitButton;
 
             GameSettings.Instance.playerWinMatch = false;
         }

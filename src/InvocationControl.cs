@@ -109,7 +109,7 @@ namespace Com.Teltara.MagicaeMundi
 
                     if (currentAttackTime >= waitAttackTime)
                     {
-                        anim.SetInteger("Attack", UnityEngine.Random.Range(1, numberMaxAttacks));
+                        anim.SetInteger("Attack", UnityEngine.Random.Range(1, numberMaxAttacks + 1));
                         currentAttackTime = 0f;
                     }
                     else

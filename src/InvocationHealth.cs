@@ -40,13 +40,14 @@ namespace Com.Teltara.MagicaeMundi
         [PunRPC]
         void RPC_DecreaseHealth(float value)
         {
-            if (float.IsNaN(value) || value < 0f)
+            if (float.IsNaN(value) || value < 0f || anim.GetBool("Dead"))
             {
                 return;
             }
 
             if (health - value <= 0f)
             {
+                health = 0f;
                 StartDeath();
             }
             else

@@ -81,6 +81,7 @@ namespace Com.Teltara.MagicaeMundi
             }
             else if (terrainType == "Water")
             {
+                Play_FootStepWater();
             }
             else if (terrainType == "Sand")
             {

@@ -106,7 +106,7 @@ namespace Com.Teltara.MagicaeMundi
         {
             string _powerOwnerPhotonPlayerName;
             PhotonView powerOwnerPhotonView = PhotonView.Find(_powerOwnerPhotonViewID);
-            if (powerOwnerPhotonView.owner != null)
+            if (powerOwnerPhotonView != null && powerOwnerPhotonView.owner != null)
             {
                 _powerOwnerPhotonPlayerName = powerOwnerPhotonView.owner.NickName;
                 BattleResultsInfoLayoultGroup.Instance.UpdateOneBattleResultInfo(powerOwnerPhotonView.owner, 1);

@@ -167,6 +167,11 @@ namespace Com.Teltara.MagicaeMundi
 
         public override void OnPhotonPlayerDisconnected(PhotonPlayer other)
         {
+            if (!photonView.isMine)
+            {
+                return;
+            }
+
             if (!GameSettings.Instance.soloBattle)
             {
                 PlayerLayoutGroupTwoTeams.Instance.OnPhotonPlayerDisconnected(other);

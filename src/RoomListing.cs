@@ -36,6 +36,7 @@ namespace Com.Teltara.MagicaeMundi
 		void VerifyRoom()
         {
             //update room info
+            _room = null;
             foreach (RoomInfo room in PhotonNetwork.GetRoomList())
             {
                 if (room.Name == RoomName)
@@ -45,7 +46,7 @@ namespace Com.Teltara.MagicaeMundi
             }
 
 			//ROOM CLOSED
-            if (!_room.IsOpen)
+            if (_room != null && !_room.IsOpen)
             {
 				MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.MainNotificationCanvas]);
 				string title = GameWords.Instance.var_54_Notification_32764_Title;
@@ -53,7 +54,7 @@ namespace Com.Teltara.MagicaeMundi
 				MainCanvasManager.Instance.showMainNotification(title, description);
 				return;
 			}//ROOM FULL
-			else if(_room.PlayerCount == _room.MaxPlayers)
+			else if(_room != null && _room.PlayerCount == _room.MaxPlayers)
 			{
 				MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.MainNotificationCanvas]);
 				string title = GameWords.Instance.var_56_Notification_32765_Title;

@@ -279,8 +279,8 @@ namespace Com.Teltara.MagicaeMundi.Tests
             string[] heard = shows.Select(s => s.Single()).ToArray();
             Assert.Matches(@"^Warrior\(Clone\)/StepAudio: AudioSource playing Step Grass [123]$", heard[0]);
             Assert.Matches(@"^Mage\(Clone\)\[0\]/StepAudio: AudioSource playing Step Sand [123]$", heard[1]);
-            // A step in the water is silent; a jump there splashes.
-            Assert.Equal("Mage(Clone)[1]/StepAudio: AudioSource stopped", heard[2]);
+            // A step and a jump in the water splash.
+            Assert.Matches(@"^Mage\(Clone\)\[1\]/StepAudio: AudioSource playing Step Water [123]$", heard[2]);
             Assert.Matches(@"^Mage\(Clone\)\[1\]/StepAudio: AudioSource playing Step Water [123]$", heard[3]);
             Assert.Equal("Warrior(Clone)/WeaponAudio: AudioSource playing Weapon Swoosh", heard[4]);
             Assert.Matches(@"MainAudio: AudioSource playing Hit Grunt [12]$", heard[5]);
@@ -418,7 +418,12 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 remote rpc Master Warrior(Clone) RPC_NewHealth 0 1001
                 show Warrior(Clone)
                 remote rpcs
-                quit");
+                remote spawn Master MageBot -3 0 3
+                show MageBot(Clone)
+                remote rpc Master MageBot(Clone) RPC_SynchronizePowers 1002 Fireball 1
+                remote rpc Master MageBot(Clone) RPC_SynchronizePowers 1002 Meteor 2
+                show MageBot(Clone)
+                quit", null, "--seed=3");
             string[][] shows = HostRun.Shows(output);
             Assert.Equal("Scene: Scenario 2", shows[0].Single());
             Assert.Equal(new[] { "remote rpcs: Master Managers RPC_LoadedGameScene Ana" }, HostRun.Shows(output, "remote rpcs")[0]);
@@ -431,6 +436,10 @@ namespace Com.Teltara.MagicaeMundi.Tests
             Assert.Contains("Death=true", shows[3].Single(l => l.StartsWith(Me + ": Animator")));
             Assert.DoesNotContain(shows[3], l => l.StartsWith(Me + "/HUD"));
             Assert.Equal(new[] { "remote rpcs: Master Warrior(Clone) RPC_NewBattleUpdate 1001 Ana" }, HostRun.Shows(output, "remote rpcs")[1]);
+            // Master's robot: its own draws gave slots 2 and 3 Ice Shard and Lightning Orb; the master's spells replace them.
+            string clips = shows[4].Single(l => l.StartsWith("MageBot(Clone): Animator"));
+            Assert.Contains("| Powers 2 - 1=Throw 2 | Powers 3 - 1=Charge 2 |", clips);
+            Assert.Equal(clips.Replace("Throw 2", "Throw").Replace("Charge 2", "Charge"), shows[5].Single(l => l.StartsWith("MageBot(Clone): Animator")));
         }
     }
 }
