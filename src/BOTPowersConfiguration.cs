@@ -1,5 +1,5 @@
 // -----------------------------------------------------------------------
-// Configuraci鏮 de Poderes de los BOT en el juego (magias)
+// Configuración de Poderes de los BOT en el juego (magias)
 // -----------------------------------------------------------------------
 
 using System.Collections;
@@ -74,9 +74,9 @@ namespace Com.Teltara.MagicaeMundi
 
                 }
 
-                string powerSpawnPosition_Name = spellBook_selected[i].spell.spell_spawn_position.name; //Obtenemos el nombre de la posici髇 en este Poder
+                string powerSpawnPosition_Name = spellBook_selected[i].spell.spell_spawn_position.name; //Obtenemos el nombre de la posición en este Poder
 
-                //Buscamos en los Puntos de spawn del personaje la posici髇 que tiene este Poder
+                //Buscamos en los Puntos de spawn del personaje la posición que tiene este Poder
                 foreach (var item in spawn_Points_in_Player)
                 {
 
@@ -91,9 +91,9 @@ namespace Com.Teltara.MagicaeMundi
 
                 }
 
-                powers_type_for_Animator[i] = spellBook_selected[i].spell.powerType; //Seteamos el Tipo de animaci髇 para el Animator
-                powers_Animation_Clip[i] = spellBook_selected[i].spell.spell_animation_clip; //Seteamos la animaci髇 de este Poder
-                powers_Animation_Speed[i] = spellBook_selected[i].spell.spell_animation_speed; //Seteamos la velocidad de la animaci髇 del Poder
+                powers_type_for_Animator[i] = spellBook_selected[i].spell.powerType; //Seteamos el Tipo de animación para el Animator
+                powers_Animation_Clip[i] = spellBook_selected[i].spell.spell_animation_clip; //Seteamos la animación de este Poder
+                powers_Animation_Speed[i] = spellBook_selected[i].spell.spell_animation_speed; //Seteamos la velocidad de la animación del Poder
 
                 powers_spawnRotation_is_equal_camera[i] = spellBook_selected[i].spell.spell_spawnRotation_equals_camera;
             }
@@ -106,10 +106,10 @@ namespace Com.Teltara.MagicaeMundi
             playerSword.transform.parent = powers_spawn_point[0].transform; //Lo emparentamos
 
 
-            //Creamos una copia del Animator Controler para poder intercambiar las animaciones de los poderes que participar谩n en la batalla
+            //Creamos una copia del Animator Controler para poder intercambiar las animaciones de los poderes que participarán en la batalla
             //Copiamos el Animator Controller
-            /* Obtenemos la animaci髇 de el Attack del Poder Nro. 1, y asignamos la animaci髇 del Poder 1 al que tenemos que ejecutar en la batalla
-             La transici髇 Attack se ejecuta con cada click de Ataque*/
+            /* Obtenemos la animación de el Attack del Poder Nro. 1, y asignamos la animación del Poder 1 al que tenemos que ejecutar en la batalla
+             La transición Attack se ejecuta con cada click de Ataque*/
             SetupAnimations();
         }
 
@@ -142,9 +142,9 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        /* Eventos de Nuestra Animaci贸n */
+        /* Eventos de Nuestra Animación */
 
-        // INIT POWER WEAPON  (Activamos 诞ea de da帽o e informaci贸n del arma )
+        // INIT POWER WEAPON  (Activamos área de daño e información del arma )
         private void WeaponPowerStart()
         {
 
@@ -154,12 +154,12 @@ namespace Com.Teltara.MagicaeMundi
             playerSword.GetComponent<SwordCheckCollision>().swordDamageIsActive = true;
             playerSword.GetComponent<SwordCheckCollision>().damageCount = MeleeAtack_Damage;
 
-            //Seteamos el PhotonView del poder para que al atacar el colider de la espada sepa el PhotonView del personaje que causo el da帽o
+            //Seteamos el PhotonView del poder para que al atacar el colider de la espada sepa el PhotonView del personaje que causo el daño
             playerSword.GetComponent<SwordCheckCollision>().powerOwnerPhotonView = _photonView;
 
         }
 
-        //END POWER WEAPON (Desactivamos 诞ea de da帽o e informaci贸n del arma )
+        //END POWER WEAPON (Desactivamos área de daño e información del arma )
         private void WeaponPowerEnd()
         {
 
@@ -175,7 +175,7 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        //Spawneamos el poder pero esperamos a que se termine su animaci贸n para lanzarlo (ejemplo kamehameaha)
+        //Spawneamos el poder pero esperamos a que se termine su animación para lanzarlo (ejemplo kamehameaha)
         private void SpawnPowerToLoadItBeforeThrow(int powerNumber)
         {
 
@@ -192,7 +192,7 @@ namespace Com.Teltara.MagicaeMundi
         }
 
         /*Lanzamos el poder en lnea recta*/
-        //Event para lanzar el poder en linea recta con su animaci贸n 1-> Call this function from animation
+        //Event para lanzar el poder en linea recta con su animación 1-> Call this function from animation
         private void ThrowFarLoadedPower()
         {
             //En lugar de lanzar hacia adelante el poder, hacemos que el poder se apunte hacia el Player y luego lo lanzamos
@@ -205,7 +205,7 @@ namespace Com.Teltara.MagicaeMundi
             // Aims the power left in powerSpawned, so SpawnPowerToLoadItBeforeThrow must have run
             // first. Unparenting before rotating makes the rotation below a world rotation that no
             // longer follows the spawn point.
-            powerSpawned.transform.parent = null; //Despegamos el poder que hab铆amos emparentado al spawner
+            powerSpawned.transform.parent = null; //Despegamos el poder que habíamos emparentado al spawner
             // Slerp clamps t to 1. At 60 fps t = 100 × 0.0167 ≈ 1.67, so the power faces the
             // target fully; only above 100 fps does it turn part way.
             powerSpawned.transform.rotation = Quaternion.Slerp(powerSpawned.transform.rotation, Quaternion.LookRotation(target - powerSpawned.transform.position), 100 * Time.deltaTime);
@@ -214,7 +214,7 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        //Ejecuta el poder con sus par谩metros
+        //Ejecuta el poder con sus parámetros
         void StartExecuteSpell(GameObject spell_Prefab, GameObject spell_Position, bool _spell_spawnRotation_is_equals_camera)
         {
 
@@ -227,7 +227,7 @@ namespace Com.Teltara.MagicaeMundi
                 //En lugar de lanzar hacia adelante el poder, hacemos que el poder se apunte hacia el Player y luego lo lanzamos
 
                 var playerPos = _BOTCharacterController.enemyTarget; //Enemigo al que tenemos que apuntar antes de lanzar
-                var target = new Vector3(playerPos.position.x - 0.4f, playerPos.position.y + 1, playerPos.position.z); //Posici贸n a pocas unidades del enemigo
+                var target = new Vector3(playerPos.position.x - 0.4f, playerPos.position.y + 1, playerPos.position.z); //Posición a pocas unidades del enemigo
 
                 // This is the same clamped Slerp as in ThrowFarLoadedPower, so below 100 fps the
                 // aim snaps onto the target in one call.
@@ -247,7 +247,7 @@ namespace Com.Teltara.MagicaeMundi
 
 
         /*Sincronizamos los poderes del personaje en las otras instancias para poder ejecutar su Prefeb, el Transform de su
-         posici贸n de Spawn y la Rotaci贸n de ambos - transform y Poder - */
+         posición de Spawn y la Rotación de ambos - transform y Poder - */
         IEnumerator WaitAndSynchronizePowers()
         {
 
@@ -257,11 +257,11 @@ namespace Com.Teltara.MagicaeMundi
             while (!powers_synchronized)
             {
 
-                //Si la instancia es MasterClient y todos los players hacen Connect estar谩n en la sala y nosotros seremos los encargados de hacer el Spawn de cada Player
+                //Si la instancia es MasterClient y todos los players hacen Connect estarán en la sala y nosotros seremos los encargados de hacer el Spawn de cada Player
                 if (PhotonNetwork.isMasterClient && PlayerNetwork.Instance.allPlayersAreInTheScene)
                 {
 
-                    //Recogemos el _photonView de la instancia actual para pasarsela a las dem谩s instancias y que identifiquen el PJ y actualicen sus poderes
+                    //Recogemos el _photonView de la instancia actual para pasarsela a las demás instancias y que identifiquen el PJ y actualicen sus poderes
                     for (int i = 0; i < spellBook_selected.Length; i++)
                     {
 
@@ -289,7 +289,7 @@ namespace Com.Teltara.MagicaeMundi
 
             if (_photonView.viewID != _viewID) return; //Comprobamos que el PhotonView que nos viene por parametro sea el nuestro (Con esto comprobamos que el personaje actual es correcto)
 
-            //Buscamos en todos los hechizos comprables con dinero del juego el elegido por el jugador para recoger la informaci贸n de este
+            //Buscamos en todos los hechizos comprables con dinero del juego el elegido por el jugador para recoger la información de este
             foreach (var spellbook_list in SpellBook.Instance.allSpells)
             {
 
@@ -314,9 +314,9 @@ namespace Com.Teltara.MagicaeMundi
 
                         }
 
-                        string powerSpawnPosition_Name = spell.spell.spell_spawn_position.name; //Obtenemos el nombre de la posici髇 en este Poder
+                        string powerSpawnPosition_Name = spell.spell.spell_spawn_position.name; //Obtenemos el nombre de la posición en este Poder
 
-                        //Buscamos en los Puntos de spawn del personaje la posici髇 que tiene este Poder
+                        //Buscamos en los Puntos de spawn del personaje la posición que tiene este Poder
                         foreach (var _item in spawn_Points_in_Player)
                         {
 
@@ -331,7 +331,7 @@ namespace Com.Teltara.MagicaeMundi
 
                         powers_type_for_Animator[position] = spell.spell.powerType;
                         powers_Animation_Speed[position] = spell.spell.spell_animation_speed;
-                        powers_Animation_Clip[position] = spell.spell.spell_animation_clip; //Seteamos la animaci髇 de este Poder
+                        powers_Animation_Clip[position] = spell.spell.spell_animation_clip; //Seteamos la animación de este Poder
                         powers_spawnRotation_is_equal_camera[position] = spell.spell.spell_spawnRotation_equals_camera;
                         // The slot's clip replaces "Powers n - 1" as in SetupAnimations.
                         animatorOverrideController["Powers " + (position + 1) + " - 1"] = powers_Animation_Clip[position];

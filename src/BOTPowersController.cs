@@ -36,7 +36,7 @@ namespace Com.Teltara.MagicaeMundi //Game
         void Update()
         {
 
-            CheckToFade(); //Comprobamos si alg煤n Poder tiene que aplicar el fade
+            CheckToFade(); //Comprobamos si algún Poder tiene que aplicar el fade
 
         }
 
@@ -58,15 +58,15 @@ namespace Com.Teltara.MagicaeMundi //Game
 
             }
 
-            powerSelectedNumber = _powerNumber; //Seteamos el n煤mero de poder seleccionado actualmente
+            powerSelectedNumber = _powerNumber; //Seteamos el número de poder seleccionado actualmente
 
-            //Cambiamos los par谩metros del Animator relacionados con el hechizo seleccionado
+            //Cambiamos los parámetros del Animator relacionados con el hechizo seleccionado
             anim.SetInteger("SelectedPowerType", botPowersConfiguration.powers_type_for_Animator[_powerNumber]);
             anim.SetFloat("PowerAnimationSpeed", botPowersConfiguration.powers_Animation_Speed[_powerNumber]);
 
         }
 
-        //Comprobamos si alg煤n Poder tiene que aplicar el fade
+        //Comprobamos si algún Poder tiene que aplicar el fade
         void CheckToFade()
         {
 
@@ -157,7 +157,7 @@ namespace Com.Teltara.MagicaeMundi //Game
 
             }
 
-            //El Slot ya est谩 inicializado, NO lo inicializamos - Cuando comienza a hacerse visible el icono de espera
+            //El Slot ya está inicializado, NO lo inicializamos - Cuando comienza a hacerse visible el icono de espera
             if (!fadeImg.gameObject.activeInHierarchy)
             {
 
@@ -166,10 +166,10 @@ namespace Com.Teltara.MagicaeMundi //Game
 
             }
 
-            //Est谩 inicializado
-            fadeImg.fillAmount -= 1 * fadeTime * Time.deltaTime; //Cada Fotograma le restamos m谩s imagen
+            //Está inicializado
+            fadeImg.fillAmount -= 1 * fadeTime * Time.deltaTime; //Cada Fotograma le restamos más imagen
 
-            //Cuando este poder ya est谩 listo, desactivamos su icono
+            //Cuando este poder ya está listo, desactivamos su icono
             if (fadeImg.fillAmount <= 0)
             {
 
@@ -189,7 +189,7 @@ namespace Com.Teltara.MagicaeMundi //Game
         {
 
             //Cuando se selecciona un Poder en "powerSelectedNumber", se comprueba que tu espera ha finalizado o no
-            //De esta manera no se realiza ning煤n ataque y queda todo listo para realizarse cuando el jugador pulse un nuevo ataque
+            //De esta manera no se realiza ningún ataque y queda todo listo para realizarse cuando el jugador pulse un nuevo ataque
             if (fadeImages[powerSelectedNumber] != 1)
             {
 

@@ -13,11 +13,11 @@ namespace Com.Teltara.MagicaeMundi
         /// </summary>
         public static GameManager Instance; //Singleton, solo puede existir una instancia de este Script
         [SerializeField]
-        private PostProcessingProfile postProcessing; //Post Processo de la partida (Ubicaci贸n actual: Canvas de Game)
+        private PostProcessingProfile postProcessing; //Post Processo de la partida (Ubicación actual: Canvas de Game)
 
-        //V2 - Un personaje elegido por el jugador de entre cu谩ntros personajes posibles
+        //V2 - Un personaje elegido por el jugador de entre cuántros personajes posibles
         [SerializeField]
-        private Transform[] spawnPositions; //Lugares de Spawn posibles donde ser铆a reaparecer
+        private Transform[] spawnPositions; //Lugares de Spawn posibles donde sería reaparecer
 
         void Awake()
         {
@@ -42,7 +42,7 @@ namespace Com.Teltara.MagicaeMundi
                 Quaternion.identity,
                 0);
 
-            GameSettings.Instance.DestroyChildsInCharacterPositionForChoose(); //Desactivamos la informaci贸n de Instancias anteriores
+            GameSettings.Instance.DestroyChildsInCharacterPositionForChoose(); //Desactivamos la información de Instancias anteriores
 
             MainCanvasManager.Instance.SetActiveMenus(false); //Desactivamos los menus de ajustes - Volvemos al juego sin menus
             MouseControl.MouseLocked = true; //Bloqueamos la pantalla - Juega en pantalla
@@ -51,11 +51,11 @@ namespace Com.Teltara.MagicaeMundi
             //Cargamos el primer mensaje en BattleResultsMessageText (RESULTADOS / TABLERO del juego)
             BattleResultsInfoPanel.Instance.SetBattleResultsMessageText(GameWords.Instance.var_34_BattleResultsMessage01Text);
 
-            //Cargamos la configuraci贸n del效ito de los PostProcessing del juego a nuestro personaje
+            //Cargamos la configuración de los PostProcessing del juego a nuestro personaje
             GameSettings.Instance.characterInstance.transform.Find("Third Person View").GetComponent<PostProcessingBehaviour>().profile = postProcessing;
 
-            /*Si soy el MasterClient - Instanciamos los BOT en la partida (La instancia de un BOT se hace una 煤nica vez para todos los jugadores - Esta mejora evita incoherencias entre
-             personajes sincronizados para todo el mundo) - Connect, Tablero de resultados del juego y C谩mara de victoria*/
+            /*Si soy el MasterClient - Instanciamos los BOT en la partida (La instancia de un BOT se hace una única vez para todos los jugadores - Esta mejora evita incoherencias entre
+             personajes sincronizados para todo el mundo) - Connect, Tablero de resultados del juego y Cámara de victoria*/
 
             if (PhotonNetwork.isMasterClient)
             {
@@ -69,7 +69,7 @@ namespace Com.Teltara.MagicaeMundi
 
                     // Each pick is independent, so bots and the player can land on the same
                     // position.
-                    spawn = Random.Range(0, spawnPositions.Length); //Elegimos una ubicaci贸n de wspawn distinta
+                    spawn = Random.Range(0, spawnPositions.Length); //Elegimos una ubicación de wspawn distinta
 
                     // Only the master client creates bots, so each exists once in the room and is
                     // owned by the master.
@@ -94,7 +94,7 @@ namespace Com.Teltara.MagicaeMundi
 
             // The flag set below is read by Launcher.OnJoinedLobby so that it leaves the
             // Multiplayer menu shown here in place.
-            MouseControl.MouseLocked = false; //Desbloqueamos el rat贸n, ya que no estamos jugando
+            MouseControl.MouseLocked = false; //Desbloqueamos el ratón, ya que no estamos jugando
             MouseControl.MouseVisible = true; //Volvemos a ver el cursor
 
             GameSettings.Instance.playerWasExitingFromBattle = true; //Ha salido de la batalla
@@ -141,7 +141,7 @@ namespace Com.Teltara.MagicaeMundi
 
         /*PUN Callback Methods*/
 
-        //Esta funci贸n se ejecuta cuando OTRO Player se conecta, no cuando soy yo
+        //Esta función se ejecuta cuando OTRO Player se conecta, no cuando soy yo
         public override void OnPhotonPlayerConnected(PhotonPlayer other)
         {
 
@@ -157,7 +157,7 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        //Esta funci贸n se ejecuta cuando OTRO Player se desconecta, no cuando soy yo
+        //Esta función se ejecuta cuando OTRO Player se desconecta, no cuando soy yo
         public override void OnPhotonPlayerDisconnected(PhotonPlayer other)
         {
 

@@ -53,7 +53,7 @@ namespace Com.Teltara.MagicaeMundi
 
         public bool playerWasExitingFromBattle;
 
-        //Informaci贸n sobre el player
+        //Información sobre el player
         public bool soloBattle; 
         public bool playerWinMatch; 
 
@@ -120,7 +120,7 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        //Desactivamos la informaci贸n de Instancias anteriores
+        //Desactivamos la información de Instancias anteriores
         public void DestroyChildsInCharacterPositionForChoose(){
 
             // Destroy is deferred to the end of the frame, so the child list does not change while

@@ -35,12 +35,12 @@ namespace Com.Teltara.MagicaeMundi
         /// When set, connecting to a chosen region signs in with a Steam ticket; the best-server
         /// path never does.
         /// </summary>
-        public bool steamEnabled; //Velamos por si no se libra la acutalizaaci贸n - compatibilidad con emuladores//Usar VPS
+        public bool steamEnabled; //Velamos por si no se libra la acutalizaación - compatibilidad con emuladores//Usar VPS
         /// <summary>
         /// Filled by GetSteamAuthTicket and kept so OnConnectedToPhoton can cancel the ticket once
         /// it has been used.
         /// </summary>
-        HAuthTicket hAuthTicket;//Autenticaci贸n para poder establecer la conexi贸n en PhotonNetwork
+        HAuthTicket hAuthTicket;//Autenticación para poder establecer la conexión en PhotonNetwork
 
         #endregion
 

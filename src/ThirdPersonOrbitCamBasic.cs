@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Com.Teltara.MagicaeMundi
 {
-    //Clase que controla la velocidad de nuestra c谩mara de victoria y toda la funcionalidad de la misma (Rotaci贸n, movimiento, zoom, etc...)
+    //Clase que controla la velocidad de nuestra cámara de victoria y toda la funcionalidad de la misma (Rotación, movimiento, zoom, etc...)
     public class ThirdPersonOrbitCamBasic : MonoBehaviour
     {
 
@@ -26,7 +26,7 @@ namespace Com.Teltara.MagicaeMundi
         public string XAxis = "Analog X";                               //The default horizontal axis input name
         public string YAxis = "Analog Y";                               //The default vertical axis input name
 
-        public LayerMask layerToAttractCameraView; //Capa de visi贸n de la c谩mara atraida por algo
+        public LayerMask layerToAttractCameraView; //Capa de visión de la cámara atraida por algo
 
         [SerializeField]
         private PlayerHealth playerHealth;
@@ -50,8 +50,8 @@ namespace Com.Teltara.MagicaeMundi
 
         public FixedTouchField fixedTouchField;                       //Touch variables
 
-        private float hSpeed; //La velocidad elegida en la c谩mara de movimiento horizontal
-        private float vSpeed; //La velocidad elegida en la c谩mara de movimiento vertical
+        private float hSpeed; //La velocidad elegida en la cámara de movimiento horizontal
+        private float vSpeed; //La velocidad elegida en la cámara de movimiento vertical
 
         //Obtiene el valor del angulor de la camara
         public float GetH { get { return angleH; } }
@@ -89,7 +89,7 @@ namespace Com.Teltara.MagicaeMundi
         private void Update()
         {
 
-            //Si el jugador est谩 muerto nuestra c谩mara no se proyectar谩
+            //Si el jugador está muerto nuestra cámara no se proyectará
             if(playerHealth.health <= 0) return;
 
             UpdateActions();
@@ -97,7 +97,7 @@ namespace Com.Teltara.MagicaeMundi
         }
 
         //Interpolates between the default position and the provided ones
-        /*Establece que nuestra c谩mara mire en otra direcci贸n pero no se mueve (LO USA PARA LA C脕MARA DEL BOT EN VICTORIA PRINCIPALMENTE)*/
+        /*Establece que nuestra cámara mire en otra dirección pero no se mueve (LO USA PARA LA CÁMARA DEL BOT EN VICTORIA PRINCIPALMENTE)*/
         public void SetTargetOffsets (Vector3 newPivotOffset, Vector3 newCamOffset)
         {
             // Only the targets change here; each frame eases smoothPivotOffset and smoothCamOffset
@@ -143,13 +143,13 @@ namespace Com.Teltara.MagicaeMundi
             this.targetFOV = defaultFOV;
         }
 
-        //Ajustamos el 谩ngulo de visi贸n M谩ximo Vertical - con el r贸raton
+        //Ajustamos el ángulo de visión Máximo Vertical - con el róraton
         public void SetMaxVerticalAngle (float angle)
         {
             this.targetMaxVerticalAngle = angle;
         }
 
-        //Reseteamos el 谩ngulo de visi贸n M谩ximo Vertical - por defecto
+        //Reseteamos el ángulo de visión Máximo Vertical - por defecto
         public void ResetMaxVerticalAngle ()
         {
             this.targetMaxVerticalAngle = maxVerticalAngle;
@@ -214,7 +214,7 @@ namespace Com.Teltara.MagicaeMundi
         /// </summary>
         public void UpdateActions(){
 
-            //Controlamos la c谩mara para PC
+            //Controlamos la cámara para PC
             if(!GameSettings.Instance.gameForMobiles)
             {
 
@@ -224,7 +224,7 @@ namespace Com.Teltara.MagicaeMundi
                 // Mouse input is not scaled by deltaTime, so a full ±1 reading adds 6 degrees per
                 // frame at speed 6.
                 angleV += Mathf.Clamp (Input.GetAxis ("Mouse Y"), -1, 1) * verticalAimingSpeed; //Vertical angle
-                                                                                                //Creamos la rotaci贸n (Mover la c谩mara rotando) con el joystick derecha
+                                                                                                //Creamos la rotación (Mover la cámara rotando) con el joystick derecha
                                                                                                 //Set the horizontal and vertical angles with the mouse inputs
                 angleH += Mathf.Clamp(Input.GetAxis(XAxis), -1f, 1f) * 60 * horizontalAimingSpeed * Time.deltaTime; //Horizontal angle
                 // Stick input is scaled by 60 × deltaTime, so at 60 fps a full tilt matches one
@@ -232,7 +232,7 @@ namespace Com.Teltara.MagicaeMundi
                 angleV += Mathf.Clamp(Input.GetAxis(YAxis), -1f, 1f) * 60 * verticalAimingSpeed * Time.deltaTime; //Vertical angle
             }
 
-            //Controlamos la rotaci贸n de nuestra vista general (simluando la c谩mara de victoria de league of legends -
+            //Controlamos la rotación de nuestra vista general (simluando la cámara de victoria de league of legends -
             //para Mobile
             if (GameSettings.Instance.gameForMobiles)
             {
@@ -241,7 +241,7 @@ namespace Com.Teltara.MagicaeMundi
                 hSpeed = horizontalAimingSpeed;
                 vSpeed = verticalAimingSpeed;
 
-                //Giramos la c谩mara a m贸viles a la menor velocidad posible para que resulte m谩s facil orientar la c谩mara - Pulsando con el dedo
+                //Giramos la cámara a móviles a la menor velocidad posible para que resulte más facil orientar la cámara - Pulsando con el dedo
                 if (fixedTouchField.TouchDist.x <= 1 && fixedTouchField.TouchDist.x >= -1)
                 {
 
@@ -265,14 +265,14 @@ namespace Com.Teltara.MagicaeMundi
             }
 
 
-            //Controlamos la c谩mara en general
-            //El desplazamiento vertical y horizontal de la c谩mara para PC y m贸vil
+            //Controlamos la cámara en general
+            //El desplazamiento vertical y horizontal de la cámara para PC y móvil
 
             //Set camera vertical angle between min & max
             angleV = Mathf.Clamp (angleV, minVerticalAngle, targetMaxVerticalAngle);
 
             //Calculate camera rotation and position
-            //Devuelve en un cuaterniones las coordenadas euleung de la c谩mara en un Vector3 - Euler - Autom谩tico generado en el argumento
+            //Devuelve en un cuaterniones las coordenadas euleung de la cámara en un Vector3 - Euler - Automático generado en el argumento
             Quaternion camYRotation = Quaternion.Euler (0, angleH, 0);
             // Pitch is negated because a positive Euler X tilts the camera down, while upward
             // input should raise the view.
@@ -309,15 +309,15 @@ namespace Com.Teltara.MagicaeMundi
 
         }
 
-        //Detectamos el monstruo hacia donde nuestra c谩mara apunta y lo miramos con la c谩mara en nuestras pantallas m贸viles
+        //Detectamos el monstruo hacia donde nuestra cámara apunta y lo miramos con la cámara en nuestras pantallas móviles
         void DetectAndLookAtTarget(){
 
-            //Si jugamos en PC saltamos esta parte de miras m贸viles
+            //Si jugamos en PC saltamos esta parte de miras móviles
             if (!GameSettings.Instance.gameForMobiles) return;
 
             RaycastHit hit;
 
-            //Disparamos "x" rayos hacia delante de nuestra c谩mara con el tama帽o del collider "x" en un punto para detectar enemigos con los que hacer t谩rgeting
+            //Disparamos "x" rayos hacia delante de nuestra cámara con el tamaño del collider "x" en un punto para detectar enemigos con los que hacer tárgeting
             if (Physics.SphereCast(transform.position, 0.5f, transform.forward, out hit, 200, layerToAttractCameraView))
             {
                 GameObject _go = new GameObject();
