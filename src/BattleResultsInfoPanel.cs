@@ -38,7 +38,7 @@ namespace Com.Teltara.MagicaeMundi
 
         public void On_ClickExitBattleResults()
         {
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[2]);
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LobbyCanvas]);
 
             foreach (Transform child in BattleResultsInfoLayoultGroupObj.transform)
             {

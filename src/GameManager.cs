@@ -93,7 +93,7 @@ namespace Com.Teltara.MagicaeMundi
         {
 
             // The flag set below is read by Launcher.OnJoinedLobby so that it leaves the
-            // Multiplayer menu shown here in place.
+            // battle results shown here in place.
             MouseControl.MouseLocked = false; //Desbloqueamos el ratón, ya que no estamos jugando
             MouseControl.MouseVisible = true; //Volvemos a ver el cursor
 
@@ -105,8 +105,8 @@ namespace Com.Teltara.MagicaeMundi
             //Activamos los menus
             MainCanvasManager.Instance.SetActiveMenus(true);
 
-            //Mostramos el menu Multiplayer
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[5]); //El Nro 5 es el menu de Multijugador
+            //Mostramos los resultados de la batalla
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.BattleResultsCanvas]);
 
 
         }

@@ -90,7 +90,7 @@ namespace Com.Teltara.MagicaeMundi
         public void Connect()
         {
 
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[1]); //Mostramos el Menu Conectandose bussqueda de servidor
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LoadingCanvas]); //Mostramos el Menu Conectandose bussqueda de servidor
 
             // if not yet connected, we initiate the connection to the server.
             if (!PhotonNetwork.connected)
@@ -169,7 +169,7 @@ namespace Com.Teltara.MagicaeMundi
         public override void OnDisconnectedFromPhoton()
         {
 
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[0]); //Mostramos el Menu Start Game 0 C# ->MainCanvasManager.cs
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.StartGame]); //Mostramos el Menu Start Game
 
             Debug.LogWarning("DemoAnimator/Launcher: OnDisconnectedFromPhoton() was called by PUN");
 
@@ -198,9 +198,9 @@ namespace Com.Teltara.MagicaeMundi
                 if(!GameSettings.Instance.playerWasExitingFromBattle){
 
                     // Shown only on a normal lobby join. After leaving a battle,
-                    // GameManager.OnLeftRoom has already shown the Multiplayer menu, so the flag
+                    // GameManager.OnLeftRoom has already shown the battle results, so the flag
                     // is just cleared.
-                    MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[2]); //UIObjects[2] = multiplayer
+                    MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LobbyCanvas]);
 
                 }else{
 
@@ -239,17 +239,17 @@ namespace Com.Teltara.MagicaeMundi
 
             // 1024 bytes is the buffer offered to Steam, and it is then trimmed to the length
             // Steam reports.
-            byte[] array = new byte[1024];
-            uint num;
-            hAuthTicket = SteamUser.GetAuthSessionTicket(array, array.Length, out num);
-            System.Array.Resize<byte>(ref array, (int)num);
+            byte[] ticket = new byte[1024];
+            uint ticketSize;
+            hAuthTicket = SteamUser.GetAuthSessionTicket(ticket, ticket.Length, out ticketSize);
+            System.Array.Resize(ref ticket, (int)ticketSize);
             System.Text.StringBuilder _stringBuilder = new System.Text.StringBuilder();
-            for (int i = 0; (long)i < (long)((ulong)num); i++)
+            for (int i = 0; i < ticketSize; i++)
             {
 
                 // Two lowercase hex digits per byte, so bytes 0x0A, 0xFF become "0aff" and the
                 // string is twice the ticket length.
-                _stringBuilder.AppendFormat("{0:x2}", array[i]);
+                _stringBuilder.AppendFormat("{0:x2}", ticket[i]);
 
             }
 

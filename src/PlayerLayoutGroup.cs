@@ -44,7 +44,7 @@ namespace Com.Teltara.MagicaeMundi
                 {
                     Destroy(child.gameObject);
                 }
-                MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[3]);
+                MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.CurrentRoomCanvas]);
                 CurrentRoomCanvas.Instance.ConfigureCurrentRoomComponents();
                 // playerList includes the local player.
                 foreach (PhotonPlayer _photonPlayer in PhotonNetwork.playerList)

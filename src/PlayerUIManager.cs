@@ -74,7 +74,7 @@ namespace Com.Teltara.MagicaeMundi
             {
                 SetActive_RuntimePanels(false);
                 MainCanvasManager.Instance.SetActiveMenus(true);
-                MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[5]);
+                MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.BattleResultsCanvas]);
                 BattleResultsInfoPanel.Instance.battleResultsMessageText.gameObject.SetActive(false);
             }
             if (Input.GetButtonUp("Tab") && playerHealth.health > 0)
@@ -94,27 +94,27 @@ namespace Com.Teltara.MagicaeMundi
             MouseControl.MouseVisible = !MouseControl.MouseVisible;
         }
 
-        private void SetActive_RuntimePanels(bool var)
+        private void SetActive_RuntimePanels(bool active)
         {
-            objsUI[0].SetActive(var);
-            objsUI[1].SetActive(var);
+            objsUI[0].SetActive(active);
+            objsUI[1].SetActive(active);
             if (GameSettings.Instance.gameForMobiles)
             {
-                objsUIMobile[0].SetActive(var);
+                objsUIMobile[0].SetActive(active);
             }
         }
 
-        public void SetActiveUI(bool var)
+        public void SetActiveUI(bool active)
         {
             foreach (GameObject g in objsUI)
             {
-                g.SetActive(var);
+                g.SetActive(active);
             }
             if (GameSettings.Instance.gameForMobiles)
             {
                 foreach (GameObject g in objsUIMobile)
                 {
-                    g.SetActive(var);
+                    g.SetActive(active);
                 }
             }
         }
@@ -135,9 +135,9 @@ namespace Com.Teltara.MagicaeMundi
             }
         }
 
-        public void SetActiveInJustOneByPosInArray(bool var, int position)
+        public void SetActiveInJustOneByPosInArray(bool active, int position)
         {
-            objsUI[position].SetActive(var);
+            objsUI[position].SetActive(active);
         }
 
         public void PowerOnOffInJustOneByPosInArray(int position
@@ -146,13 +146,13 @@ namespace Com.Teltara.MagicaeMundi
             objsUI[position].SetActive(!objsUI[position].activeSelf);
         }
 
-        public void SetActiveInJustOneByName(bool var, string menuName)
+        public void SetActiveInJustOneByName(bool active, string menuName)
         {
             foreach (GameObject g in objsUI)
             {
                 if (g.name == menuName)
                 {
-                    g.SetActive(var);
+                    g.SetActive(active);
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace Com.Teltara.MagicaeMundi
             GameSettings.Instance.roomToJoinName = "";
             MainCanvasManager.Instance.SetActiveMenus(true);
             // Depends on the inspector order of UIObjects.
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[2]);
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LobbyCanvas]);
         }
     }
 

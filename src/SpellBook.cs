@@ -180,7 +180,7 @@ namespace Com.Teltara.MagicaeMundi
         /// </summary>
         public void BackButton()
         {
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[2]);
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LobbyCanvas]);
         }
 
         /// <summary>

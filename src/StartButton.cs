@@ -19,11 +19,11 @@ namespace Com.Teltara.MagicaeMundi
         /// </summary>
         void ListenerController()
         {
-            //Show SpellBook
-            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[1]);
+            //Show the loading menu
+            MainCanvasManager.Instance.ShowMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.LoadingCanvas]);
 
-            //Hide SelectCharacter
-            MainCanvasManager.Instance.HideMenu(MainCanvasManager.Instance.UIObjects[0]);
+            //Hide the start menu
+            MainCanvasManager.Instance.HideMenu(MainCanvasManager.Instance.UIObjects[(int)MainCanvasManager.Menus.StartGame]);
 
             string roomName = GameSettings.Instance.roomToJoinName;
 
