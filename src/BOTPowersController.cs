@@ -167,7 +167,7 @@ namespace Com.Teltara.MagicaeMundi //Game
             }
 
             //Está inicializado
-            fadeImg.fillAmount -= 1 * fadeTime * Time.deltaTime; //Cada Fotograma le restamos más imagen
+            fadeImg.fillAmount -= fadeTime * Time.deltaTime; //Cada Fotograma le restamos más imagen
 
             //Cuando este poder ya está listo, desactivamos su icono
             if (fadeImg.fillAmount <= 0)

@@ -217,21 +217,21 @@ namespace Com.Teltara.MagicaeMundi
             }
         }
 
-        public void SetActiveMenus(bool var)
+        public void SetActiveMenus(bool active)
         {
             foreach (GameObject UIObject in UIObjects)
             {
-                UIObject.SetActive(var);
+                UIObject.SetActive(active);
             }
         }
 
-        public void SetActiveInJustOne(bool var, GameObject menu)
+        public void SetActiveInJustOne(bool active, GameObject menu)
         {
             foreach (GameObject UIObject in UIObjects)
             {
                 if (UIObject == menu)
                 {
-                    UIObject.SetActive(var);
+                    UIObject.SetActive(active);
                 }
             }
         }

@@ -108,11 +108,11 @@ namespace Com.Teltara.MagicaeMundi
             
         }
 
-        private void ActiveComponents(GameObject[] components, bool boolean)
+        private void ActiveComponents(GameObject[] components, bool active)
         {
             foreach (GameObject component in components)
             {
-                component.SetActive(boolean);
+                component.SetActive(active);
             }
         }
 

@@ -88,11 +88,11 @@ namespace Com.Teltara.MagicaeMundi
 			return;
 		}
 
-		void ActiveComponents(GameObject[] components, bool boolean)
+		void ActiveComponents(GameObject[] components, bool active)
 		{
 			foreach (GameObject component in components)
 			{
-				component.SetActive(boolean);
+				component.SetActive(active);
 			}
 		}
 

@@ -133,12 +133,12 @@ namespace Com.Teltara.MagicaeMundi
         {
             if (enemyTarget) { return; }
 
-            Collider[] playersInFrontOfObstacle = Physics.OverlapSphere(this.transform.position, radiusToDetect, (int)enemiesLayer);
+            Collider[] colliders = Physics.OverlapSphere(this.transform.position, radiusToDetect, enemiesLayer);
 
-            if (playersInFrontOfObstacle.Length != 0)
+            if (colliders.Length != 0)
             {
 
-                enemyTarget = playersInFrontOfObstacle[Random.Range(0, playersInFrontOfObstacle.Length)].GetComponent<Transform>();
+                enemyTarget = colliders[Random.Range(0, colliders.Length)].GetComponent<Transform>();
 
 
                 if (enemyTarget.GetComponent<PhotonView>().viewID == ownerPhotonView.viewID)

@@ -86,11 +86,11 @@ namespace Com.Teltara.MagicaeMundi
             }
         }
 
-        public void SetActiveMenus(bool var)
+        public void SetActiveMenus(bool active)
         {
             foreach (GameObject obj in UIObjects)
             {
-                obj.SetActive(var);
+                obj.SetActive(active);
             }
         }
 
@@ -98,24 +98,24 @@ namespace Com.Teltara.MagicaeMundi
         /// Matches on GameObject name, so every entry with that name is affected and a misspelled
         /// name changes nothing.
         /// </summary>
-        public void SetActiveInJustOne(bool var, string menuName)
+        public void SetActiveInJustOne(bool active, string menuName)
         {
             foreach (GameObject obj in UIObjects)
             {
                 if (obj.name == menuName)
                 {
-                    obj.SetActive(var);
+                    obj.SetActive(active);
                 }
             }
         }
 
-        public void SetActiveInJustOne(bool var, GameObject menu)
+        public void SetActiveInJustOne(bool active, GameObject menu)
         {
             foreach (GameObject obj in UIObjects)
             {
                 if (obj == menu)
                 {
-                    obj.SetActive(var);
+                    obj.SetActive(active);
                 }
             }
         }

@@ -63,7 +63,7 @@ namespace Com.Teltara.MagicaeMundi
 
             if (powerBarController.fadeImages[currentSelectedPower] != 1)
             {
-                anim.SetFloat("Attack", (float)(currentSelectedPower + 1));
+                anim.SetFloat("Attack", currentSelectedPower + 1);
             }
 
             powerBarController.fadeImages[currentSelectedPower] = 1;

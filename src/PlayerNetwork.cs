@@ -107,9 +107,7 @@ namespace Com.Teltara.MagicaeMundi
         [PunRPC]
         private void RPC_StartBattleResultsPanelInfo()
         {
-            PhotonPlayer[] photonPlayersOrdered = PhotonNetwork.playerList;
-
-            BattleResultsInfoLayoultGroup.Instance.SetNewBattleResultInfoItem(photonPlayersOrdered);
+            BattleResultsInfoLayoultGroup.Instance.SetNewBattleResultInfoItem(PhotonNetwork.playerList);
         }
 
         public void AddBOTBattleResultsPanelInfo(int _viewID)
@@ -127,7 +125,6 @@ namespace Com.Teltara.MagicaeMundi
         [PunRPC]
         private void RPC_CreatePlayer()
         {
-            float auxSomato = UnityEngine.Random.Range(0f, 5f);
             PhotonNetwork.Instantiate(GameSettings.Instance.characterSelected.name, new Vector3(0f, 5f, 0f), Quaternion.identity, 0);
         }
 

@@ -73,11 +73,11 @@ namespace Com.Teltara.MagicaeMundi
             }
         }
 
-        public void ActiveComponents(bool boolean)
+        public void ActiveComponents(bool active)
         {
             foreach (MonoBehaviour c in componentsForDisable)
             {
-                c.enabled = boolean;
+                c.enabled = active;
             }
         }
 

@@ -27,10 +27,9 @@ namespace Com.Teltara.MagicaeMundi
 			
 			if (_lobbyCanvas == null) return;
 			
-			_lobbyCanvas.GetComponent<LobbyCanvas>();
 
 
-			GetComponent<Button>().onClick.AddListener(() => { VerifyRoom(); }); ;
+			GetComponent<Button>().onClick.AddListener(() => { VerifyRoom(); });
 		}
 
 		void VerifyRoom()
@@ -86,9 +85,9 @@ namespace Com.Teltara.MagicaeMundi
 			RoomNameText.text = RoomName;
 		}
 
-		public void SetLockIconStatus(bool boolean)
+		public void SetLockIconStatus(bool locked)
         {
-			roomLockIcon.enabled = boolean;
+			roomLockIcon.enabled = locked;
         }
 
 		public void SetCountPlayers(int numberPlayersInRoom, int maxRoomPlayers)

@@ -67,9 +67,8 @@ namespace Com.Teltara.MagicaeMundi
 
             foreach (DropdownItem item in itemsToRemove)
             {
-                GameObject gameObject = item.gameObject;
                 DropdownItems.Remove(item);
-                Destroy(gameObject);
+                Destroy(item.gameObject);
             }
         }
     }
