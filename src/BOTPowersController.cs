@@ -142,7 +142,7 @@ namespace Com.Teltara.MagicaeMundi //Game
         }
 
         //Mostramos el icono de espera del Poder hasta que acabe el tiempo de espera del mismo
-        bool FadeAndWait(Image fadeImg, float fadeTime, int powerPosition)
+        bool FadeAndWait(Image fadeImg, float fadeRate, int powerPosition)
         {
 
             bool waitTimeComplete = false;
@@ -167,7 +167,7 @@ namespace Com.Teltara.MagicaeMundi //Game
             }
 
             //Está inicializado
-            fadeImg.fillAmount -= fadeTime * Time.deltaTime; //Cada Fotograma le restamos más imagen
+            fadeImg.fillAmount -= fadeRate * Time.deltaTime; //Cada Fotograma le restamos más imagen
 
             //Cuando este poder ya está listo, desactivamos su icono
             if (fadeImg.fillAmount <= 0)

@@ -73,7 +73,7 @@ namespace Com.Teltara.MagicaeMundi
 
         // Shows the slot's wait image full, then empties it; true once it is empty and hidden. A
         // slot with no image never completes.
-        private bool FadeAndWait(Image fadeImg, float fadeTime)
+        private bool FadeAndWait(Image fadeImg, float fadeRate)
         {
             if (fadeImg == null)
             {
@@ -86,7 +86,7 @@ namespace Com.Teltara.MagicaeMundi
                 fadeImg.fillAmount = 1;
             }
 
-            fadeImg.fillAmount -= fadeTime * Time.deltaTime;
+            fadeImg.fillAmount -= fadeRate * Time.deltaTime;
 
             if (fadeImg.fillAmount <= 0)
             {
