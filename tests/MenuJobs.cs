@@ -11,6 +11,9 @@ namespace Com.Teltara.MagicaeMundi.Tests
     {
         const string Audio = "Managers/Audio";
 
+        /// <summary>Connects, makes a room with the default name and character, and starts its match.</summary>
+        const string PlayAMatch = "click ControlPanel/PlayOnline/PlayButton\nwait 1\nclick MainCanvas/LobbyCanvas/CreateRoomButton\nclick MainCanvas/SelectCharacter/StartButton\nwait 1\nclick MainCanvas/CurrentRoomCanvas/StartMatchButton\nwait 1";
+
         /// <summary>The menu at the front (the last child of ControlPanel printed) after each `show ControlPanel`.</summary>
         static string[] Fronts(string output)
         {
@@ -99,13 +102,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
             string output = HostRun.Run(@"
                 click ControlPanel/Language/EnglishButton
                 click ControlPanel/MainMenu/PlayOnlineButton
-                click ControlPanel/PlayOnline/PlayButton
-                wait 1
-                click MainCanvas/LobbyCanvas/CreateRoomButton
-                click MainCanvas/SelectCharacter/StartButton
-                wait 1
-                click MainCanvas/CurrentRoomCanvas/StartMatchButton
-                wait 1
+                " + PlayAMatch + @"
                 click ControlPanel/PlayOnline/BackButton
                 show ControlPanel
                 quit");
@@ -195,13 +192,7 @@ namespace Com.Teltara.MagicaeMundi.Tests
                 click MainCanvas/LobbyCanvas/DisconnectButton
                 wait 1
                 show Managers/Audio
-                click ControlPanel/PlayOnline/PlayButton
-                wait 1
-                click MainCanvas/LobbyCanvas/CreateRoomButton
-                click MainCanvas/SelectCharacter/StartButton
-                wait 1
-                click MainCanvas/CurrentRoomCanvas/StartMatchButton
-                wait 1
+                " + PlayAMatch + @"
                 show Managers/Audio
                 quit");
             string[] playing = HostRun.Shows(output, "show " + Audio).Select(b => string.Join(",", b.Where(l => l.Contains(": AudioSource playing")).Select(l => l.Split(':')[0].Substring(Audio.Length + 1)))).ToArray();
